@@ -1,0 +1,53 @@
+using UnityEngine;
+
+/// <summary>
+/// Like predmet_dotknuty_skript2, but only real collisions count as a touch.
+/// </summary>
+public class predmet_dotknuty_skript3 : MonoBehaviour {
+	[HideInInspector]public int podlevelka;
+	public string plati_pre_podlevelku="1";
+	
+	public bool znic_ak_nepatri=true;
+	public static int doslo_ku_dotyku=-1;
+	
+	void Start () 
+	{
+		podlevelka=vytvor_panka_skript.ppp;
+		
+		if(plati_pre_podlevelku.IndexOf(podlevelka.ToString())==-1)
+		{
+			if(znic_ak_nepatri)
+			{
+				Destroy(this.gameObject);
+			}else{
+				Destroy(this);
+			}
+			return;
+		}
+		
+		// Resets only while _game.cas_hry is under 2.
+		if(_game.cas_hry<2)
+		{
+			doslo_ku_dotyku=-1;
+			if(plati_pre_podlevelku.IndexOf(podlevelka.ToString())>-1)
+			{
+				doslo_ku_dotyku=0;
+			}
+		}
+	}
+	
+	void OnCollisionEnter(Collision collision) 
+	{
+		if(collision.gameObject.tag=="koncatina" && plati_pre_podlevelku.IndexOf(podlevelka.ToString())>-1)
+		{
+			doslo_ku_dotyku=1;
+			print("<color=white>doslo k dotyku</color>");
+			if(this.GetComponent<HingeJoint>()!=null)
+			{
+				if(this.name.IndexOf("jablko")>-1 || this.name.IndexOf("banan")>-1 || this.name.IndexOf("hruska")>-1){
+					Destroy(this.GetComponent<HingeJoint>());
+				}
+			}
+		}
+	}
+}
