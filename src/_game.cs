@@ -292,12 +292,14 @@ public class _game : MonoBehaviour {
 			&& PlayerPrefs.HasKey("no_ads")==false){
 			dopln_zivoty();
 			LeanTween.delayedCall(3,()=>{
+				animuj_zivoty_well_done();
 			});
 		}
 
 	}
 
 	public static void dopln_zivoty(){
+		_menu.zivoty=_menu.start_zivoty;
 	}
 
 

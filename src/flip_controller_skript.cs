@@ -549,5 +549,6 @@ public class flip_controller_skript : MonoBehaviour {
         slow_motion_zaloha = val;
     }
     public void nastav_polohu_radial() {
+        radial.transform.position = torso.position;
     }
 }

@@ -19,6 +19,7 @@ public class nastav_vypln : MonoBehaviour
 
 	void OnValidate () 
 	{	
+		nastav();
 	}
 
 	void nastav()
