@@ -262,13 +262,13 @@ public class flip_controller_skript : MonoBehaviour {
             if (!je_to_menu() && poloha == 2) {
                 if (tutorial) { Time.timeScale = _game.original_timescale; }
                 if (slow_motion_pre_tento_level && !tutorial && _game.slow_motion_switch) { slow_motion(true); }
-                Camera.main.GetComponent<_game>().odcitaj_boost();
                 poloha = 3; uvolni_torso(); zahraj_svih(); anim.SetTrigger("goto_poloha03");
                 float sila_odrazu = 4700f;
                 if (_menu.typ == 2) { sila_odrazu *= 1.15f; }
                 if (_menu.typ == 4) { sila_odrazu *= 1.2f; }
                 if (_menu.typ == 6) { sila_odrazu *= 1.25f; }
                 if (_menu.pocet_boost_jump > 0 && _game.jump_speed_switch) { sila_odrazu *= 1.4f; }
+                Camera.main.GetComponent<_game>().odcitaj_boost();
                 // Jump pushes along the torso's own up axis if it is tilted over 10 degrees or
                 // crouched over 1.2 s; otherwise a fixed world push with a small forward lean.
                 if (uhol_torso() > 10f || Time.time - cas2 > 1.2f) {

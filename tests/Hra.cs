@@ -52,10 +52,11 @@ public static class Hra {
 	public static flip_controller_skript Flip { get { return K<flip_controller_skript>("panko/ragdoll_panko"); } }
 	public static _game Game { get { return Camera.main.GetComponent<_game>(); } }
 
-	/// <summary>Press, release, press, hold, release, then the feet placed on the flag and the sensors touching it.</summary>
+	/// <summary>Press, release, press, hold, release, then the body placed with its front foot at x, y and the foot and its sensors touching the ground.</summary>
 	public static void Flip_na_vlajku(float x = 8, float y = 4, string plosina = "prvky/plosina01") {
 		P("mouse 640 360\ndown\nwait 0.5\nup\nwait 0.6\ndown\nwait 0.3\nup\nset panko/ragdoll_panko/torso rotation 0"
-			+ "\nset panko/ragdoll_panko/front_foot_r position " + x + "," + y
+			+ "\nset panko/ragdoll_panko/torso Rigidbody.velocity 0,0,0\nset panko/ragdoll_panko/torso Rigidbody.angularVelocity 0,0,0"
+			+ "\nset panko/ragdoll_panko/torso position " + (x - 0.25f) + "," + (y + 1.2f)
 			+ "\ntouch panko/ragdoll_panko/front_foot_r " + plosina
 			+ "\ntouch panko/ragdoll_panko/front_foot_r/bradavica1 " + plosina
 			+ "\ntouch panko/ragdoll_panko/front_foot_r/bradavica2 " + plosina + "\nwait 3");

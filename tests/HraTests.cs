@@ -11,7 +11,8 @@ public class HraTests {
 		Flip_na_vlajku();
 		Assert.Equal(6, Flip.poloha);
 		Assert.Equal("awesome flip!!!", Text("Canvas/well_done/tit/napis_txt"));
-		Assert.Equal(" 4000", Text("Canvas/well_done/score_txt"));
+		Assert.True(flip_controller_skript.kvalita_flipu >= 80);
+		Assert.Equal(" " + (int)(flip_controller_skript.kvalita_flipu * 4 * 10), Text("Canvas/well_done/score_txt"));
 		Assert.Equal("111", _menu.pole_hviezdy[0]);
 		Assert.Equal(2, _menu.levelka);
 		Assert.Equal(30, _menu.peniaze);

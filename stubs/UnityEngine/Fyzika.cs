@@ -116,8 +116,28 @@ namespace UnityEngine {
 		public float spring, damper, targetPosition;
 	}
 
+	/// <summary>
+	/// In place of a solver, a non-kinematic body held by a joint keeps its place and turn relative
+	/// to the connected body, as they were at its first step.
+	/// </summary>
 	public class Joint : Component {
 		public Rigidbody connectedBody;
+		bool zachytene;
+		Vector3 poloha;
+		float uhol;
+		internal void Drz() {
+			Rigidbody rb = GetComponent<Rigidbody>();
+			if (rb == null || rb.isKinematic || connectedBody == null) { return; }
+			Transform t = connectedBody.transform;
+			if (!zachytene) {
+				zachytene = true;
+				poloha = t.rotation.Spat(transform.position - t.position);
+				uhol = transform.eulerAngles.z - t.eulerAngles.z;
+			}
+			transform.position = t.position + t.rotation.Otoc(poloha);
+			Vector3 u = transform.eulerAngles;
+			transform.eulerAngles = new Vector3(u.x, u.y, t.eulerAngles.z + uhol);
+		}
 	}
 	public class HingeJoint : Joint {
 		public JointSpring spring;

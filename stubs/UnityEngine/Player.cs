@@ -14,7 +14,7 @@ namespace UnityEngine {
 	public static class Player {
 		/// <summary>The folder holding scenes/ and resources/.</summary>
 		public static string koren = NajdiKoren();
-		/// <summary>Where WWW requests go: this machine unless set.</summary>
+		/// <summary>Where WWW requests go ("host" or "host:port"): this machine unless set.</summary>
 		public static string www_host = "127.0.0.1";
 		public static List<string> android_balicky = new List<string>();
 		public static Action<string> vystup = Console.WriteLine;
@@ -258,6 +258,7 @@ namespace UnityEngine {
 				fixne -= Time.fixedDeltaTime;
 				PosliVsetkym("FixedUpdate", true);
 				foreach (Rigidbody rb in Komponenty(false).OfType<Rigidbody>().ToList()) { if (!rb.isKinematic) { rb.Krok(Time.fixedDeltaTime); } }
+				foreach (Joint j in Komponenty(false).OfType<Joint>().ToList()) { j.Drz(); }
 			}
 			Time.deltaTime = dt;
 			PosliVsetkym("Update", true);
@@ -415,10 +416,13 @@ namespace UnityEngine {
 				case "rotation": { Vector3 u = g.transform.eulerAngles; g.transform.eulerAngles = new Vector3(u.x, u.y, float.Parse(hodnota, CultureInfo.InvariantCulture)); return; }
 			}
 			string[] tm = clen.Split('.');
-			Component k = g.GetComponent(Typ(tm[0]));
+			object k = g.GetComponent(Typ(tm[0]));
 			if (k == null) { throw new Exception(g.name + " has no " + tm[0]); }
-			NastavClen(k.GetType(), k, tm[1], hodnota);
+			// a member of a member: Type.a.b
+			for (int i = 1; i < tm.Length - 1; i++) { k = Hodnota(Clen(k.GetType(), tm[i]), k); }
+			NastavClen(k.GetType(), k, tm[tm.Length - 1], hodnota);
 		}
+		static object Hodnota(MemberInfo m, object k) { return m is FieldInfo ? ((FieldInfo)m).GetValue(k) : ((PropertyInfo)m).GetValue(k); }
 		const BindingFlags Vsetky = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
 		static MemberInfo Clen(Type t, string meno) {
 			for (Type x = t; x != null; x = x.BaseType) {
@@ -489,9 +493,7 @@ namespace UnityEngine {
 				string[] tm = clen.Split('.');
 				Component k = g.GetComponent(Typ(tm[0]));
 				if (k == null) { throw new Exception(g.name + " has no " + tm[0]); }
-				MemberInfo m = Clen(k.GetType(), tm[1]);
-				object v = m is FieldInfo ? ((FieldInfo)m).GetValue(k) : ((PropertyInfo)m).GetValue(k);
-				Vypis(g.name + " " + clen + " = " + Text(v));
+				Vypis(g.name + " " + clen + " = " + Text(Hodnota(Clen(k.GetType(), tm[1]), k)));
 			}
 		}
 	}

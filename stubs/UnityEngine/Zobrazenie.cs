@@ -114,7 +114,9 @@ namespace UnityEngine {
 		public string error { get; private set; }
 		public string text { get; private set; }
 		public WWW(string url) {
-			var b = new System.UriBuilder(url) { Host = Player.www_host };
+			string[] h = Player.www_host.Split(':');
+			var b = new System.UriBuilder(url) { Host = h[0] };
+			if (h.Length > 1) { b.Port = int.Parse(h[1]); }
 			uloha = System.Threading.Tasks.Task.Run(async () => {
 				try {
 					using (var klient = new System.Net.Http.HttpClient { Timeout = System.TimeSpan.FromSeconds(5) }) {
@@ -125,7 +127,8 @@ namespace UnityEngine {
 				} catch (System.Exception e) { error = e.Message; }
 			});
 		}
-		public bool isDone { get { return uloha.IsCompleted; } }
+		/// <summary>The host waits for the answer, so frames never outrun it.</summary>
+		public bool isDone { get { uloha.Wait(); return true; } }
 	}
 
 	/// <summary>The Android device: answers the package-list calls from Player.android_balicky.</summary>
