@@ -20,7 +20,7 @@ public class LevelTests {
 		Awesome2DCamera kamera = Camera.main.GetComponent<Awesome2DCamera>();
 		Assert.Same(G(H + "/head"), kamera.target);
 		Assert.Equal(-20, kamera.border_left);
-		Assert.Equal(60, kamera.border_right);
+		Assert.Equal(100, kamera.border_right);
 		Assert.Null(GameObject.Find("prvky/panko_obrys03"));
 		GameObject odrazko = GameObject.Find("odrazko");
 		Assert.NotNull(odrazko.GetComponent<set_alpha>());

@@ -71,7 +71,7 @@ namespace UnityEngine {
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type t) {
-			Component k = (Component)Activator.CreateInstance(t);
+			Component k = Player.Novy(t);
 			k.gameObject = this;
 			komponenty.Add(k);
 			if (zobudeny) {

@@ -118,7 +118,7 @@ namespace UnityEngine {
 			if (t is RectTransform) { ((RectTransform)g.transform).sizeDelta = ((RectTransform)t).sizeDelta; }
 			foreach (Component k in t.gameObject.komponenty) {
 				if (k is Transform || k.znicene) { continue; }
-				Component n = (Component)Activator.CreateInstance(k.GetType());
+				Component n = Novy(k.GetType());
 				n.gameObject = g;
 				g.komponenty.Add(n);
 				mapa[k] = n;
@@ -127,6 +127,17 @@ namespace UnityEngine {
 				if (!d.gameObject.znicene) { KopirujStrom(d, mapa).transform.NastavRodica(g.transform); }
 			}
 			return g;
+		}
+		/// <summary>A new component whose serialized fields of [Serializable] classes hold new objects, as Unity fills them.</summary>
+		internal static Component Novy(Type t) {
+			Component k = (Component)Activator.CreateInstance(t);
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public)) {
+				Type ft = f.FieldType;
+				if (f.GetValue(k) == null && ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string) && !ft.IsArray && ft.GetConstructor(Type.EmptyTypes) != null) {
+					f.SetValue(k, Activator.CreateInstance(ft));
+				}
+			}
+			return k;
 		}
 		// Copies what Unity would serialize: public fields (and the enabled flag), references inside the tree pointing to the copies.
 		static void PrepisPolia(Object z, Object na, Dictionary<Object, Object> mapa) {
