@@ -392,7 +392,7 @@ namespace UnityEngine {
 		}
 		static string Zvysok(string riadok, int od) {
 			string s = riadok.Trim();
-			for (int i = 0; i < od; i++) { s = s.Substring(s.IndexOf(' ')).TrimStart(); }
+			for (int i = 0; i < od; i++) { int k = s.IndexOf(' '); s = k < 0 ? "" : s.Substring(k).TrimStart(); }
 			return s;
 		}
 
