@@ -193,7 +193,7 @@ namespace UnityEngine {
 		}
 		internal static void Zaznamenaj(Exception e, string kde) {
 			chyby.Add(e);
-			Vypis("exception in " + kde + ": " + e.GetType().Name + ": " + e.Message); if (Environment.GetEnvironmentVariable("LADENIE") != null) { Vypis(e.ToString()); }
+			Vypis("exception in " + kde + ": " + e.GetType().Name + ": " + e.Message);
 		}
 		static bool Bezi(Component k) { return k is MonoBehaviour && !k.znicene && ((MonoBehaviour)k).zobudeny && ((Behaviour)k).enabled && k.gameObject.activeInHierarchy; }
 		static void PosliVsetkym(string meno, bool len_spustene) {
@@ -502,9 +502,12 @@ namespace UnityEngine {
 			}
 			foreach (string clen in clenovia) {
 				string[] tm = clen.Split('.');
-				Component k = g.GetComponent(Typ(tm[0]));
-				if (k == null) { throw new Exception(g.name + " has no " + tm[0]); }
-				Vypis(g.name + " " + clen + " = " + Text(Hodnota(Clen(k.GetType(), tm[1]), k)));
+				Type t = Typ(tm[0]);
+				Component k = g.GetComponent(t);
+				MemberInfo m = Clen(k == null ? t : k.GetType(), tm[1]);
+				bool staticky = m is FieldInfo ? ((FieldInfo)m).IsStatic : ((PropertyInfo)m).GetMethod.IsStatic;
+				if (k == null && !staticky) { throw new Exception(g.name + " has no " + tm[0]); }
+				Vypis(g.name + " " + clen + " = " + Text(Hodnota(m, k)));
 			}
 		}
 	}
