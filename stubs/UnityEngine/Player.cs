@@ -83,11 +83,11 @@ namespace UnityEngine {
 			}
 			return true;
 		}
-		/// <summary>"a/b/c" matches that chain at any depth; a command takes the newest match.</summary>
+		/// <summary>"a/b/c" matches that chain at any depth; a command takes the newest match, an active one first.</summary>
 		internal static GameObject Najdi(string cesta, bool prikaz) {
 			string[] casti = cesta.Split('/');
 			var l = Objekty(prikaz).Where(g => Sedi(g.transform, casti));
-			return prikaz ? l.LastOrDefault() : l.FirstOrDefault();
+			return prikaz ? l.LastOrDefault(g => g.activeInHierarchy) ?? l.LastOrDefault() : l.FirstOrDefault();
 		}
 
 		internal static GameObject Kopiruj(Object original, Transform rodic, bool svetove) {
