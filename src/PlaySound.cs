@@ -6,7 +6,7 @@ public class PlaySound : MonoBehaviour {
 	AudioSource zvuk(string meno) {
 		Transform t = transform.Find(meno);
 		if (t == null) {
-			Debug.LogWarning("no sound " + meno + " on " + transform.parent.name);
+			Debug.LogWarning("no sound " + meno);
 			return null;
 		}
 		return t.GetComponent<AudioSource>();
