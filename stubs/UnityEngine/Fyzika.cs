@@ -65,8 +65,6 @@ namespace UnityEngine {
 		internal override bool Zapnuty { get { return enabled; } }
 	}
 	public class BoxCollider : Collider { public Vector3 size = Vector3.one; }
-	public class SphereCollider : Collider { }
-	public class CapsuleCollider : Collider { }
 	public class MeshCollider : Collider {
 		public bool convex;
 		public Mesh sharedMesh;
@@ -91,7 +89,7 @@ namespace UnityEngine {
 	}
 
 	public class BoxCollider2D : Behaviour {
-		public Vector2 size = Vector2.one, offset;
+		public Vector2 size = new Vector2(1, 1), offset;
 		internal bool Obsahuje(Vector2 p) {
 			Vector3 s = transform.lossyScale, c = transform.position + (Vector3)offset;
 			return Math.Abs(p.x - c.x) <= Math.Abs(size.x * s.x) / 2 && Math.Abs(p.y - c.y) <= Math.Abs(size.y * s.y) / 2;
@@ -141,7 +139,6 @@ namespace UnityEngine {
 	}
 	public class HingeJoint : Joint {
 		public JointSpring spring;
-		public bool useSpring;
 	}
 	public class ConfigurableJoint : Joint {
 		public Vector3 targetPosition;

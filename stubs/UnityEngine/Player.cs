@@ -351,8 +351,9 @@ namespace UnityEngine {
 			if (!typy.TryGetValue(meno, out Type x)) { throw new Exception("unknown type " + meno); }
 			return x;
 		}
+		static IEnumerable<GameObject> VCieli() { return ciel.SelectMany(x => x.transform.Strom()).Select(t => t.gameObject).Where(g => !g.znicene); }
 		static GameObject Objekt(string cesta) {
-			GameObject g = ciel == korene ? Najdi(cesta, true) : ciel.SelectMany(x => x.transform.Strom()).Select(t => t.gameObject).LastOrDefault(x => Sedi(x.transform, cesta.Split('/')));
+			GameObject g = ciel == korene ? Najdi(cesta, true) : VCieli().LastOrDefault(x => Sedi(x.transform, cesta.Split('/')));
 			if (g == null) { throw new Exception("no object " + cesta); }
 			return g;
 		}
@@ -403,17 +404,16 @@ namespace UnityEngine {
 		}
 		static void Nove2(string[] c) {
 			string[] casti = c[1].Split('/');
+			bool ui = c.Skip(2).Contains("RectTransform");
 			Transform rodic = null;
 			for (int i = 0; i < casti.Length - 1; i++) {
-				string cesta = string.Join("/", casti.Take(i + 1));
-				GameObject g = ciel.SelectMany(x => x.transform.Strom()).Select(t => t.gameObject).LastOrDefault(x => !x.znicene && Sedi(x.transform, cesta.Split('/')) && x.transform.parent == rodic);
+				GameObject g = VCieli().LastOrDefault(x => x.name == casti[i] && x.transform.parent == rodic);
 				if (g == null) {
-					g = new GameObject(casti[i], c.Skip(2).Contains("RectTransform"));
+					g = new GameObject(casti[i], ui);
 					if (rodic != null) { g.transform.NastavRodica(rodic); }
 				}
 				rodic = g.transform;
 			}
-			bool ui = c.Skip(2).Contains("RectTransform");
 			var o = new GameObject(casti.Last(), ui);
 			if (rodic != null) { o.transform.NastavRodica(rodic); }
 			foreach (string t in c.Skip(2)) { if (t != "RectTransform") { o.AddComponent(Typ(t)); } }

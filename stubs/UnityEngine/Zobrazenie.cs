@@ -1,7 +1,6 @@
 // Stand-in for Unity (UnityEngine, .UI, .Audio, .Rendering) and TextMeshPro: renderers, UI, sound
 // and particles that hold their values. Nothing is drawn or heard. Not Unity; only what src/ calls.
 using System.Collections.Generic;
-using UnityEngine.Audio;
 
 namespace UnityEngine {
 
@@ -13,7 +12,7 @@ namespace UnityEngine {
 	public class SpriteRenderer : Renderer {
 		public Sprite sprite;
 		public Color color = Color.white;
-		public Vector2 size = Vector2.one;
+		public Vector2 size = new Vector2(1, 1);
 	}
 	public class MeshRenderer : Renderer { }
 	public class LineRenderer : Renderer {
@@ -46,7 +45,6 @@ namespace UnityEngine {
 		public AudioClip clip;
 		public bool loop;
 		public float volume = 1, pitch = 1;
-		public AudioMixerGroup outputAudioMixerGroup;
 		float koniec = -1;
 		public bool isPlaying { get { return koniec < 0 ? false : (loop && koniec == float.MaxValue) || Player.realny_cas < koniec; } }
 		public void Play() { koniec = loop ? float.MaxValue : Player.realny_cas + (clip == null ? 0 : clip.length); }
@@ -79,19 +77,14 @@ namespace UnityEngine {
 		public static string subor;
 		public static bool HasKey(string k) { return hodnoty.ContainsKey(k); }
 		public static void SetInt(string k, int v) { hodnoty[k] = v; }
-		public static void SetFloat(string k, float v) { hodnoty[k] = v; }
 		public static void SetString(string k, string v) { hodnoty[k] = v; }
 		public static int GetInt(string k, int d = 0) { return hodnoty.TryGetValue(k, out object v) && v is int ? (int)v : d; }
-		public static float GetFloat(string k, float d = 0) { return hodnoty.TryGetValue(k, out object v) && v is float ? (float)v : d; }
 		public static string GetString(string k, string d = "") { return hodnoty.TryGetValue(k, out object v) && v is string ? (string)v : d; }
-		public static void DeleteAll() { hodnoty.Clear(); }
 		public static void Save() {
 			if (subor == null) { return; }
 			var riadky = new List<string>();
 			foreach (var p in hodnoty) {
-				string typ = p.Value is int ? "int" : p.Value is float ? "float" : "string";
-				string v = p.Value is float ? Vector3.Cislo((float)p.Value) : p.Value.ToString();
-				riadky.Add(p.Key + "\t" + typ + "\t" + v.Replace("\n", "\\n"));
+				riadky.Add(p.Key + "\t" + (p.Value is int ? "int" : "string") + "\t" + p.Value.ToString().Replace("\n", "\\n"));
 			}
 			System.IO.File.WriteAllLines(subor, riadky);
 		}
@@ -101,9 +94,7 @@ namespace UnityEngine {
 			foreach (string r in System.IO.File.ReadAllLines(subor)) {
 				string[] c = r.Split('\t');
 				if (c.Length < 3) { continue; }
-				if (c[1] == "int") { hodnoty[c[0]] = int.Parse(c[2]); }
-				else if (c[1] == "float") { hodnoty[c[0]] = float.Parse(c[2], System.Globalization.CultureInfo.InvariantCulture); }
-				else { hodnoty[c[0]] = c[2].Replace("\\n", "\n"); }
+				if (c[1] == "int") { hodnoty[c[0]] = int.Parse(c[2]); } else { hodnoty[c[0]] = c[2].Replace("\\n", "\n"); }
 			}
 		}
 	}
@@ -154,7 +145,6 @@ namespace UnityEngine {
 }
 
 namespace UnityEngine.Audio {
-	public class AudioMixerGroup : Object { }
 	public class AudioMixer : Object {
 		internal Dictionary<string, float> hodnoty = new Dictionary<string, float>();
 		public bool SetFloat(string meno, float v) { hodnoty[meno] = v; return true; }
