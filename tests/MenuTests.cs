@@ -157,7 +157,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void Dvojnasobne_mince_za_reklamu_a_odmena_zarob() {
+	public void Dvojnasobne_mince_za_reklamu() {
 		Levelka(2);
 		P("send kamera double_btn_click\nwait 0.5");
 		Assert.Equal(0, X("Canvas/double_menu"));
@@ -166,8 +166,15 @@ public class MenuTests {
 		Assert.Equal(30, _menu.peniaze);
 		Assert.Equal(-9000, X("Canvas/double_menu"));
 		Assert.False(G("Canvas/double_btn").activeSelf);
-		P("send kamera ukaz_rewarded_click");
-		Assert.Equal(30 + AppodealDemo.peniaze_za_rewarded, _menu.peniaze);
+	}
+
+	[Fact]
+	public void Reklama_za_odmenu_zarob_prida_mince() {
+		Levelka(2);
+		P("send kamera ukaz_rewarded_click\nwait 1.1");
+		Assert.Contains("ad: rewarded zarob", vystup);
+		Assert.Equal(AppodealDemo.peniaze_za_rewarded, _menu.peniaze);
+		Assert.Equal("<sprite=5>" + AppodealDemo.peniaze_za_rewarded + "<sprite=0>", Text("Canvas/peniaze_txt"));
 	}
 
 	[Fact]
