@@ -133,12 +133,14 @@ namespace UnityEngine {
 			Component k = (Component)Activator.CreateInstance(t);
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public)) {
 				Type ft = f.FieldType;
-				if (f.GetValue(k) == null && ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft != typeof(string) && !ft.IsArray && ft.GetConstructor(Type.EmptyTypes) != null) {
+				if (f.GetValue(k) == null && SerializovanaTrieda(ft) && !ft.IsArray && ft.GetConstructor(Type.EmptyTypes) != null) {
 					f.SetValue(k, Activator.CreateInstance(ft));
 				}
 			}
 			return k;
 		}
+		/// <summary>A [Serializable] class that Unity keeps by value inside a component.</summary>
+		static bool SerializovanaTrieda(Type t) { return t.IsClass && t.IsSerializable && !typeof(Object).IsAssignableFrom(t) && t != typeof(string); }
 		// Copies what Unity would serialize: public fields (and the enabled flag), references inside the tree pointing to the copies.
 		static void PrepisPolia(Object z, Object na, Dictionary<Object, Object> mapa) {
 			if (z is Behaviour) { ((Behaviour)na).zapnuty = ((Behaviour)z).zapnuty; }
@@ -160,7 +162,7 @@ namespace UnityEngine {
 				foreach (object o in (IList)v) { l.Add(KopiaHodnoty(o, mapa)); }
 				return l;
 			}
-			if (v != null && v.GetType().IsClass && v.GetType().IsSerializable && !(v is string)) {
+			if (v != null && SerializovanaTrieda(v.GetType())) {
 				return typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
 			}
 			return v;
@@ -179,16 +181,15 @@ namespace UnityEngine {
 			return m;
 		}
 		/// <summary>Calls the method by name, private or public; what it throws is logged, as Unity does.</summary>
-		internal static object Posli(Component k, string meno, object arg = null) {
+		internal static void Posli(Component k, string meno, object arg = null) {
 			MethodInfo m = Metoda(k.GetType(), meno);
-			if (m == null) { return null; }
+			if (m == null) { return; }
 			ParameterInfo[] p = m.GetParameters();
 			if (p.Length == 1 && arg is string && p[0].ParameterType != typeof(string)) { arg = Hodnota((string)arg, p[0].ParameterType); }
 			try {
-				return m.Invoke(k, p.Length == 0 ? null : new[] { arg });
+				m.Invoke(k, p.Length == 0 ? null : new[] { arg });
 			} catch (TargetInvocationException e) {
 				Zaznamenaj(e.InnerException, k.GetType().Name + "." + meno);
-				return null;
 			}
 		}
 		internal static void Zaznamenaj(Exception e, string kde) {
@@ -196,9 +197,10 @@ namespace UnityEngine {
 			Vypis("exception in " + kde + ": " + e.GetType().Name + ": " + e.Message);
 		}
 		static bool Bezi(Component k) { return k is MonoBehaviour && !k.znicene && ((MonoBehaviour)k).zobudeny && ((Behaviour)k).enabled && k.gameObject.activeInHierarchy; }
-		static void PosliVsetkym(string meno, bool len_spustene) {
+		/// <summary>To every running script that has had its Start.</summary>
+		static void PosliVsetkym(string meno) {
 			foreach (Component k in Komponenty(false).ToList()) {
-				if (Bezi(k) && (!len_spustene || ((MonoBehaviour)k).spusteny)) { Posli(k, meno); }
+				if (Bezi(k) && ((MonoBehaviour)k).spusteny) { Posli(k, meno); }
 			}
 		}
 
@@ -267,12 +269,12 @@ namespace UnityEngine {
 			Time.deltaTime = Time.fixedDeltaTime;
 			while (fixne >= Time.fixedDeltaTime - 1e-6f) {
 				fixne -= Time.fixedDeltaTime;
-				PosliVsetkym("FixedUpdate", true);
+				PosliVsetkym("FixedUpdate");
 				foreach (Rigidbody rb in Komponenty(false).OfType<Rigidbody>().ToList()) { if (!rb.isKinematic) { rb.Krok(Time.fixedDeltaTime); } }
 				foreach (Joint j in Komponenty(false).OfType<Joint>().ToList()) { j.Drz(); }
 			}
 			Time.deltaTime = dt;
-			PosliVsetkym("Update", true);
+			PosliVsetkym("Update");
 			foreach (AsyncOperation ao in nacitavania.ToList()) {
 				if (snimka > ao.snimka) { ao.progress = 0.9f; }
 				if (ao.progress >= 0.9f && ao.allowSceneActivation && cakajuca_scena == null) { ao.hotove = true; cakajuca_scena = ao.scena; }
@@ -280,7 +282,7 @@ namespace UnityEngine {
 			foreach (Coroutine c in korutiny.ToList()) {
 				if (c.vlastnik.znicene || !c.vlastnik.gameObject.activeInHierarchy || Krok(c)) { korutiny.Remove(c); }
 			}
-			PosliVsetkym("LateUpdate", true);
+			PosliVsetkym("LateUpdate");
 			LeanTween.Aktualizuj();
 			KoniecSnimky();
 			Input.stlacene = Input.pustene = false;
@@ -314,7 +316,7 @@ namespace UnityEngine {
 			Time.timeSinceLevelLoad = 0;
 			string subor = Path.Combine(koren, "scenes", meno + ".txt");
 			if (!File.Exists(subor)) { Vypis("scene " + meno + " not found: empty scene"); return; }
-			Vykonaj(File.ReadAllLines(subor), true);
+			Vykonaj(File.ReadAllLines(subor));
 			ZobudNove();
 		}
 		internal static GameObject NacitajPrefab(string meno) {
@@ -324,13 +326,14 @@ namespace UnityEngine {
 			var stary = ciel;
 			int pred = nezobudene.Count;
 			ciel = zoznam;
-			try { Vykonaj(File.ReadAllLines(subor), true); } finally { ciel = stary; }
+			try { Vykonaj(File.ReadAllLines(subor)); } finally { ciel = stary; }
 			nezobudene.RemoveRange(pred, nezobudene.Count - pred);
 			return zoznam.FirstOrDefault();
 		}
-		static void Vykonaj(IEnumerable<string> riadky, bool odloz) {
+		/// <summary>Runs a scene's or prefab's commands; what they build wakes only once all are done.</summary>
+		static void Vykonaj(IEnumerable<string> riadky) {
 			bool stary = odlozene, b = budovanie;
-			odlozene = budovanie = odloz;
+			odlozene = budovanie = true;
 			try { foreach (string r in riadky) { Prikaz(r); } } finally { odlozene = stary; budovanie = b; }
 		}
 
