@@ -1,12 +1,14 @@
 using UnityEngine;
 
-/// <summary>A limb hitting this object kills the hero.</summary>
+/// <summary>A limb hitting this object kills the hero (and the rider, for the vehicles).</summary>
 public class kolizia_smrt : MonoBehaviour {
 
 	void OnCollisionEnter(Collision collision) {
 		if (collision.gameObject.tag != "koncatina") { return; }
-		flip_controller_skript fc = GameObject.Find("ragdoll_panko").GetComponent<flip_controller_skript>();
+		GameObject panko = GameObject.Find("ragdoll_panko");
+		flip_controller_skript fc = panko.GetComponent<flip_controller_skript>();
 		fc.mrtvy = true;
+		panko.GetComponent<move_controller_script>().mrtvy = true;
 		fc.odpadni();
 	}
 }

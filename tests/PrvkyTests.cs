@@ -255,18 +255,22 @@ public class PrvkyTests {
 	[InlineData("pogo", 3000, 1200)]
 	[InlineData("segway", 5000, 1200)]
 	public void Vozidla_zhodia_jazdca_a_stratia_koleso_za_limitom(string v, int limit_jazdca, int limit_kolesa) {
-		Nova();
-		P("new ragdoll_panko move_controller_script\nnew ragdoll_panko/ruka Rigidbody\nset ragdoll_panko/ruka Rigidbody.isKinematic true\nset ragdoll_panko/ruka position 2,0"
-			+ "\nnew vozidlo Rigidbody " + v + "_skript\nset vozidlo Rigidbody.isKinematic true\nnew vozidlo/sedlo\nnew vozidlo/sedlo/drzadlo Rigidbody HingeJoint napatie_" + v
-			+ "\nset vozidlo/sedlo/drzadlo Rigidbody.isKinematic true\nset vozidlo/sedlo/drzadlo position 1,0\nset vozidlo/sedlo/drzadlo HingeJoint.connectedBody @ragdoll_panko/ruka"
-			+ "\nnew vozidlo/koleso01 Rigidbody HingeJoint napatie_" + v + "\nset vozidlo/koleso01 Rigidbody.isKinematic true\nset vozidlo/koleso01 position 1,0\nset vozidlo/koleso01 HingeJoint.connectedBody @vozidlo\nwait 2.1");
+		Levelka(1);
+		Vector3 r = G("panko/ragdoll_panko/front_hand").transform.position;
+		string drzadlo = "\nset vozidlo/sedlo/drzadlo position ";
+		P("new vozidlo Rigidbody " + v + "_skript\nset vozidlo Rigidbody.isKinematic true\nnew vozidlo/sedlo\nnew vozidlo/sedlo/drzadlo Rigidbody HingeJoint napatie_" + v
+			+ "\nset vozidlo/sedlo/drzadlo Rigidbody.isKinematic true" + drzadlo + (r.x + 1) + "," + r.y + "\nset vozidlo/sedlo/drzadlo HingeJoint.connectedBody @panko/ragdoll_panko/front_hand"
+			+ "\nnew vozidlo/koleso01 Rigidbody HingeJoint napatie_" + v + "\nset vozidlo/koleso01 Rigidbody.isKinematic true\nset vozidlo/koleso01 position 1,0\nset vozidlo/koleso01 HingeJoint.connectedBody @vozidlo"
+			+ "\nnew vozidlo/koleso02 Rigidbody HingeJoint napatie_" + v + "\nset vozidlo/koleso02 Rigidbody.isKinematic true\nset vozidlo/koleso02 position 1,0\nset vozidlo/koleso02 HingeJoint.connectedBody @vozidlo\nwait 1.5");
 		bike_skript bs = K<bike_skript>("vozidlo");
-		P("set ragdoll_panko/ruka position " + (1 + limit_jazdca / 1000f - 0.05f) + ",0\nwait 0.1");
+		P(drzadlo + (r.x + limit_jazdca / 1000f - 0.05f) + "," + r.y + "\nwait 0.1");
 		Assert.True(bs.obsadeny);
-		P("set ragdoll_panko/ruka position " + (1 + limit_jazdca / 1000f + 0.05f) + ",0\nwait 0.1");
+		P(drzadlo + (r.x + limit_jazdca / 1000f + 0.05f) + "," + r.y + "\nwait 0.1");
 		Assert.False(bs.obsadeny);
-		Assert.True(K<move_controller_script>("ragdoll_panko").odpadni);
+		Assert.True(K<move_controller_script>("panko/ragdoll_panko").odpadni);
 		Assert.Null(K<HingeJoint>("vozidlo/sedlo/drzadlo"));
+		Assert.True(flip_controller_skript.odpadnuty);
+		Assert.True(_game.failed_vybehlo);
 		P("set vozidlo/koleso01 position " + (limit_kolesa / 1000f - 0.01f) + ",0\nwait 0.1");
 		Assert.NotNull(K<HingeJoint>("vozidlo/koleso01"));
 		P("set vozidlo/koleso01 position " + (limit_kolesa / 1000f + 0.01f) + ",0\nwait 0.1");
@@ -274,22 +278,26 @@ public class PrvkyTests {
 		if (bs is cart_skript) { Assert.True(((cart_skript)bs).bike_rozbity); }
 		if (bs is pogo_skript) { Assert.True(((pogo_skript)bs).bike_rozbity); }
 		if (bs is segway_skript) { Assert.True(((segway_skript)bs).bike_rozbity); }
-	}
-
-	[Fact]
-	public void Zhodeny_jazdec_odpadne_ako_panko() {
-		Levelka(2);
-		G("panko/ragdoll_panko").AddComponent<move_controller_script>().odpadni = true;
-		P("wait 0.1");
-		Assert.True(flip_controller_skript.odpadnuty);
-		Assert.True(_game.failed_vybehlo);
+		// a dead rider's wheels tear at 0.85 of the limit
+		P("set vozidlo/koleso02 position " + (limit_kolesa * 0.85f / 1000f + 0.01f) + ",0\nwait 0.1");
+		Assert.NotNull(K<HingeJoint>("vozidlo/koleso02"));
+		P("new smrt BoxCollider kolizia_smrt\ntouch panko/ragdoll_panko/back_arm_lower smrt\nwait 0.1");
+		Assert.True(K<move_controller_script>("panko/ragdoll_panko").mrtvy);
+		Assert.Null(K<HingeJoint>("vozidlo/koleso02"));
+		Assert.Empty(Player.chyby);
 	}
 
 	[Fact]
 	public void Animacne_udalosti_chyt_sa_a_krok() {
-		Nova();
-		P("new ragdoll_panko move_controller_script\nnew ragdoll_panko/head/gramec PlaySound\n" + Zvuk("ragdoll_panko/head/gramec/krok01") + "\nnew animacia pankoControllerScript\nwait 0.1\nsend animacia chyt_sa\nsend animacia zahraj_zvuk_kroku");
+		Levelka(1);
+		P("new animacia pankoControllerScript\nwait 0.1\nsend animacia chyt_sa\nsend animacia zahraj_zvuk_kroku");
 		Assert.True(K<pankoControllerScript>("animacia").chytenie_sa);
-		Assert.True(K<AudioSource>("ragdoll_panko/head/gramec/krok01").isPlaying);
+		AudioSource krok = K<AudioSource>("panko/ragdoll_panko/head/gramec/krok01");
+		Assert.True(krok.isPlaying);
+		P("wait 1.1");
+		Assert.False(krok.isPlaying);
+		P("send animacia zahraj_zvuk_kroku");
+		Assert.True(krok.isPlaying);
+		Assert.Empty(Player.chyby);
 	}
 }
