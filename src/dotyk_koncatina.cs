@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>On limbs and foot sensors: dotyk is true while the object touches something.</summary>
+/// <summary>On limbs and foot sensors: dotyk is true while the object touches something solid.</summary>
 public class dotyk_koncatina : MonoBehaviour {
 
 	public bool dotyk;
@@ -14,6 +14,7 @@ public class dotyk_koncatina : MonoBehaviour {
 
 	void OnCollisionEnter(Collision c) { zmen(1); }
 	void OnCollisionExit(Collision c) { zmen(-1); }
-	void OnTriggerEnter(Collider c) { zmen(1); }
-	void OnTriggerExit(Collider c) { zmen(-1); }
+	// a trigger zone (water, camera padding) is no touch; a sensor's trigger on solid ground is
+	void OnTriggerEnter(Collider c) { if (!c.isTrigger) { zmen(1); } }
+	void OnTriggerExit(Collider c) { if (!c.isTrigger) { zmen(-1); } }
 }

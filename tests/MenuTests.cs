@@ -191,11 +191,14 @@ public class MenuTests {
 		Levelka(2);
 		Awesome2DCamera kamera = Camera.main.GetComponent<Awesome2DCamera>();
 		Assert.Equal(G(H + "/head").transform.position.x, Camera.main.transform.position.x, 3);
-		P("new pad BoxCollider nastavovac_padding\nset pad BoxCollider.isTrigger true\nset pad nastavovac_padding.top 2\nset pad nastavovac_padding.right 4\nset pad nastavovac_padding.zostan_nastaveny true"
-			+ "\nnew pad2 BoxCollider nastavovac_padding\nset pad2 nastavovac_padding.top 9\ntouch " + H + "/torso pad\ntouch " + H + "/torso pad2\nwait 1.2");
+		P("mouse 640 360\ndown\nwait 0.5\nup\nwait 0.4\nnew pad BoxCollider nastavovac_padding\nset pad BoxCollider.isTrigger true\nset pad nastavovac_padding.top 2\nset pad nastavovac_padding.right 4\nset pad nastavovac_padding.zostan_nastaveny true"
+			+ "\nnew pad2 BoxCollider nastavovac_padding\nset pad2 BoxCollider.isTrigger true\nset pad2 nastavovac_padding.top 9\ntouch " + H + "/torso pad\ntouch " + H + "/torso pad2\nwait 1.2");
 		Assert.True(kamera.padding_nastaveny);
 		Assert.Equal(2, kamera.extra_padding_top, 3);
 		Assert.Equal(6, Camera.main.orthographicSize, 3);
+		// the torso passing a trigger zone mid-jump is no hit
+		Assert.Equal(3, Flip.poloha);
+		Assert.False(_game.failed_vybehlo);
 		P("set " + H + "/head Rigidbody.isKinematic true\nset " + H + "/head position 500,0\nwait 0.1");
 		Assert.Equal(100 + 4 - 6f * 1280 / 720, Camera.main.transform.position.x, 2);
 		P("send kamera zavolaj_well_done\nwait 0.1");

@@ -70,12 +70,15 @@ public class PrvkyTests {
 
 	[Fact]
 	public void Padacik_odhodi_panka_raz_a_znova_az_po_odchode() {
-		Nova();
-		P("new panko/ragdoll_panko Rigidbody\nset panko/ragdoll_panko Rigidbody.isKinematic true\nnew panko/ragdoll_panko/torso BoxCollider Rigidbody\nnew padacik MeshCollider padacik_skript\nset padacik padacik_skript.sila_odhodenia 0,500\nset padacik padacik_skript.sila_rotacie 3\nwait 0.1\ntouch panko/ragdoll_panko/torso padacik");
+		Levelka(2);
+		Vector3 start = G("panko/ragdoll_panko").transform.position;
+		P("new padacik MeshCollider padacik_skript\nset padacik padacik_skript.sila_odhodenia 0,500\nset padacik padacik_skript.sila_rotacie 3\nwait 0.1\ntouch panko/ragdoll_panko/torso padacik");
 		Assert.True(K<MeshCollider>("padacik").isTrigger);
 		Assert.Equal(10, Rb("panko/ragdoll_panko").velocity.y, 3);
 		Assert.Equal(3, Rb("panko/ragdoll_panko/torso").angularVelocity.z);
 		Assert.Equal(RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY, Rb("panko/ragdoll_panko").constraints);
+		P("wait 0.2");
+		Assert.True(G("panko/ragdoll_panko").transform.position.y > start.y + 1);
 		P("touch panko/ragdoll_panko/torso padacik");
 		Assert.Equal(10, Rb("panko/ragdoll_panko").velocity.y, 3);
 		P("leave panko/ragdoll_panko/torso padacik\nwait 1.1\ntouch panko/ragdoll_panko/torso padacik");
@@ -98,16 +101,22 @@ public class PrvkyTests {
 
 	[Fact]
 	public void Voda_nadnasa_telo_a_koncatina_zapne_kolidery_panka() {
-		Nova();
-		P("new ragdoll_panko BoxCollider\nnew back_foot_r BoxCollider\nnew front_foot_r BoxCollider\nset ragdoll_panko BoxCollider.enabled false\nset back_foot_r BoxCollider.enabled false\nset front_foot_r BoxCollider.enabled false"
-			+ "\nnew voda BoxCollider voda_skript\nset voda BoxCollider.isTrigger true\nnew krabica Rigidbody BoxCollider\nnew ruka Rigidbody BoxCollider\nset ruka tag koncatina\nwait 0.1\ntouch voda krabica\nwait 0.5");
+		Levelka(2);
+		string h = "panko/ragdoll_panko";
+		P("set " + h + " BoxCollider.enabled false\nset " + h + "/back_foot_r BoxCollider.enabled false\nset " + h + "/front_foot_r BoxCollider.enabled false"
+			+ "\nnew voda BoxCollider voda_skript\nset voda BoxCollider.isTrigger true\nnew krabica Rigidbody BoxCollider\nwait 0.1\ntouch voda krabica\nwait 0.5");
 		Assert.NotNull(K<Buoyancy>("krabica"));
 		Assert.True(Rb("krabica").velocity.y > 0);
 		Assert.Equal(5, Rb("krabica").drag);
-		Assert.False(K<BoxCollider>("front_foot_r").enabled);
-		P("leave voda krabica\ntouch voda ruka");
+		Assert.False(K<BoxCollider>(h + "/front_foot_r").enabled);
+		P("leave voda krabica\ntouch " + h + "/front_hand voda\ntouch " + h + "/back_foot_r voda\nwait 0.1");
 		Assert.Equal(0.05f, Rb("krabica").drag);
-		Assert.True(K<BoxCollider>("ragdoll_panko").enabled && K<BoxCollider>("back_foot_r").enabled && K<BoxCollider>("front_foot_r").enabled);
+		Assert.True(K<BoxCollider>(h).enabled && K<BoxCollider>(h + "/back_foot_r").enabled && K<BoxCollider>(h + "/front_foot_r").enabled);
+		Assert.Equal(5, Rb(h + "/front_hand").drag);
+		Assert.Equal(5, Rb(h + "/back_foot_r").drag);
+		Assert.True(Rb(h + "/front_hand").velocity.y > 0);
+		Assert.False(K<dotyk_koncatina>(h + "/front_hand").dotyk);
+		Assert.Empty(Player.chyby);
 	}
 
 	[Fact]

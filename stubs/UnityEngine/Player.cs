@@ -83,11 +83,11 @@ namespace UnityEngine {
 			}
 			return true;
 		}
-		/// <summary>"a/b/c" matches that chain at any depth; a command takes the newest match, an active one first.</summary>
+		/// <summary>"a/b/c" matches that chain at any depth; the newest match (the hero is made after the level), a command's an active one first.</summary>
 		internal static GameObject Najdi(string cesta, bool prikaz) {
 			string[] casti = cesta.Split('/');
 			var l = Objekty(prikaz).Where(g => Sedi(g.transform, casti));
-			return prikaz ? l.LastOrDefault(g => g.activeInHierarchy) ?? l.LastOrDefault() : l.FirstOrDefault();
+			return prikaz ? l.LastOrDefault(g => g.activeInHierarchy) ?? l.LastOrDefault() : l.LastOrDefault();
 		}
 
 		internal static GameObject Kopiruj(Object original, Transform rodic, bool svetove) {
@@ -475,13 +475,13 @@ namespace UnityEngine {
 			return Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
 		}
 
-		/// <summary>Contact between the two objects' colliders: trigger messages where either is a trigger, collision messages otherwise.</summary>
+		/// <summary>Contact between the two objects' colliders: trigger messages where either is a trigger (the trigger's object first, so what it adds hears the same contact), collision messages otherwise.</summary>
 		static void Kontakt(GameObject a, GameObject b, bool zaciatok) {
 			ZobudNove();
 			Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
 			if (ca == null || cb == null || !ca.enabled || !cb.enabled || Physics.ignorovane.Contains((ca, cb))) { Vypis("no contact between " + a.name + " and " + b.name); return; }
 			bool trigger = ca.isTrigger || cb.isTrigger;
-			foreach (var (x, ty, druhy) in new[] { (a, ca, cb), (b, cb, ca) }) {
+			foreach (var (x, ty, druhy) in new[] { (a, ca, cb), (b, cb, ca) }.OrderBy(s => !s.Item2.isTrigger)) {
 				object arg = trigger ? (object)druhy : new Collision { collider = druhy, contacts = new[] { new ContactPoint { thisCollider = ty, otherCollider = druhy } } };
 				string sprava = (trigger ? "OnTrigger" : "OnCollision") + (zaciatok ? "Enter" : "Exit");
 				foreach (Component k in x.komponenty.ToList()) { if (k is MonoBehaviour && !k.znicene) { Posli(k, sprava, arg); } }
