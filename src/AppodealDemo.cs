@@ -12,11 +12,14 @@ public class AppodealDemo : MonoBehaviour {
 		skript = this;
 	}
 
+	/// <summary>Banners and interstitials only without the bought "no_ads" key.</summary>
 	public void ukaz_banner() {
+		if (PlayerPrefs.HasKey("no_ads")) { return; }
 		sluzby.Reklamy.ukaz("banner");
 	}
 
 	public void ukaz_interstitial() {
+		if (PlayerPrefs.HasKey("no_ads")) { return; }
 		sluzby.Reklamy.ukaz("interstitial");
 	}
 

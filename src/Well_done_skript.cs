@@ -1245,6 +1245,8 @@ public class well_done_skript : MonoBehaviour {
 
 		if (iba_info_menu == true) {
 			print ("<color=red>POZOR!!!!! chyba- sem sa nemal program dostat!!!</color>");
+			// the info menu only shows the tasks: no star is won before the landing
+			hviezda1_ziskana = hviezda2_ziskana = hviezda3_ziskana = false;
 	}
 
 

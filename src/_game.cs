@@ -1057,6 +1057,7 @@ public class _game : MonoBehaviour {
 		_menu.prave_odomknuta_nova_strana=true;
 		spusti_hru();
 		_menu.ukaz_hned_hero_menu=true;
+		_menu.ukaz_hned_levelky=false;
 		_menu.scena_po_medziscene="_menu";
 		spusti_nacitanu_scenu();
 

@@ -46,12 +46,14 @@ public class _menu : MonoBehaviour {
 		return h;
 	}
 
+	/// <summary>Reads the save once, at the first menu start; later starts keep what was won since.</summary>
 	void Start () {
-		if (PlayerPrefs.HasKey("levelka")) {
+		if (!hra_ulozena && PlayerPrefs.HasKey("levelka")) {
 			nacitaj_hru();
 		}
 		hra_ulozena = true;
 		levelky_ukazane = false;
+		GameObject.Find("Canvas/peniaze_txt").GetComponent<TextMeshProUGUI>().text = "<sprite=5>" + peniaze + "<sprite=0>";
 
 		if (ukaz_hned_levelky) {
 			ukaz_hned_levelky = false;

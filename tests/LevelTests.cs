@@ -154,5 +154,11 @@ public class LevelTests {
 		P("wait 2.5");
 		Assert.Equal("<sprite=3>5", Text("Canvas/zivoty_txt"));
 		Assert.True(K<ParticleSystem>("Canvas/zivoty_txt/particles_zivoty").isPlaying);
+		// the menu keeps the lives and star coins won after the win's save
+		P("send kamera menu_btn_click\nwait 4");
+		Assert.NotNull(Camera.main.GetComponent<_menu>());
+		Assert.Equal(_menu.start_zivoty, _menu.zivoty);
+		Assert.Equal(30, _menu.peniaze);
+		Assert.Equal("<sprite=5>30<sprite=0>", Text("Canvas/peniaze_txt"));
 	}
 }

@@ -32,14 +32,18 @@ public class MenuTests {
 
 	[Fact]
 	public void Info_menu_ukaze_ulohy_a_zavrie_sa() {
-		Levelka(2);
-		P("send Canvas/well_done info_menu_prid\nwait 0.1");
+		Levelka(3);
+		P("new prvky/lopta Rigidbody BoxCollider predmet_dotknuty_skript\nset prvky/lopta predmet_dotknuty_skript.plati_pre_podlevelku 3\nwait 0.1\nsend Canvas/well_done info_menu_prid\nwait 0.1");
 		Assert.Equal(0, X("Canvas/info_menu"));
 		Assert.False(G("Canvas/info_btn").activeSelf);
-		Assert.Equal("do a flip", Text("Canvas/well_done/tit/ulohy_txt3"));
+		Assert.Equal("don't touch the ball", Text("Canvas/well_done/tit/ulohy_txt3"));
 		P("send Canvas/well_done info_menu_odid\nwait 0.1");
 		Assert.Equal(-6000, X("Canvas/info_menu"));
 		Assert.True(G("Canvas/info_btn").activeSelf);
+		// the ball touched after the info menu: no third star
+		P("touch " + H + "/front_hand prvky/lopta\nleave " + H + "/front_hand prvky/lopta");
+		Flip_na_vlajku(32, 4, "prvky/plosina03");
+		Assert.Equal("110", _menu.pole_hviezdy[2]);
 	}
 
 	[Fact]
@@ -106,6 +110,7 @@ public class MenuTests {
 		P("send kamera options_menu_odid\nsend kamera hero_btn_click\nwait 3");
 		Assert.Equal("_menu", Scena);
 		Assert.Equal(0, X("Canvas/hero_menu"));
+		Assert.Equal(2500, X("Canvas/levelky"));
 		Assert.False(_menu.ukaz_hned_hero_menu);
 		Assert.True(_menu.prave_odomknuta_nova_strana);
 		Levelka(2);
@@ -184,6 +189,18 @@ public class MenuTests {
 		Assert.Same(AppodealDemo.skript, GameObject.Find("AppodealDemo").GetComponent<AppodealDemo>());
 		Flip_na_vlajku();
 		Assert.Contains("ad: interstitial", vystup);
+		sluzby.Obchod.nastav_zaplatene(true);
+		P("send Canvas_nakup/nakup_menu kup_no_ads");
+		vystup.Clear();
+		P("send kamera restart_btn_click\nwait 3");
+		Flip_na_vlajku();
+		Assert.Equal(6, Flip.poloha);
+		Assert.DoesNotContain("ad: banner", vystup);
+		Assert.DoesNotContain("ad: interstitial", vystup);
+		int peniaze = _menu.peniaze;
+		P("send kamera ukaz_rewarded_click\nwait 1.1");
+		Assert.Contains("ad: rewarded zarob", vystup);
+		Assert.Equal(peniaze + AppodealDemo.peniaze_za_rewarded, _menu.peniaze);
 	}
 
 	[Fact]

@@ -31,6 +31,7 @@ public class ObrazovkyTests {
 		string subor = Path.GetTempFileName();
 		PlayerPrefs.subor = subor;
 		_menu.levelka = 9;
+		_menu.peniaze = 160;
 		_menu.pole_hviezdy[3] = "101";
 		_menu.uloz_hru();
 		Nova();
@@ -43,6 +44,7 @@ public class ObrazovkyTests {
 		Assert.True(_menu.hra_ulozena);
 		Assert.Equal(9, _menu.levelka);
 		Assert.Equal("101", _menu.pole_hviezdy[3]);
+		Assert.Equal("<sprite=5>160<sprite=0>", Text("Canvas/peniaze_txt"));
 		Assert.True(_menu.levelky_ukazane);
 		Assert.False(_menu.ukaz_hned_levelky);
 		Assert.Equal(0, X("Canvas/levelky"));
