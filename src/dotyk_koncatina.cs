@@ -14,7 +14,7 @@ public class dotyk_koncatina : MonoBehaviour {
 
 	void OnCollisionEnter(Collision c) { zmen(1); }
 	void OnCollisionExit(Collision c) { zmen(-1); }
-	// a trigger zone (water, camera padding) is no touch; a sensor's trigger on solid ground is
+	// a trigger zone (water, camera padding) is no touch; a sensor's trigger on solid ground counts
 	void OnTriggerEnter(Collider c) { if (!c.isTrigger) { zmen(1); } }
 	void OnTriggerExit(Collider c) { if (!c.isTrigger) { zmen(-1); } }
 }

@@ -83,11 +83,11 @@ namespace UnityEngine {
 			}
 			return true;
 		}
-		/// <summary>"a/b/c" matches that chain at any depth; the newest match (the hero is made after the level), a command's an active one first.</summary>
+		/// <summary>"a/b/c" matches that chain at any depth; the newest match (the hero is made after the level), an active one first.</summary>
 		internal static GameObject Najdi(string cesta, bool prikaz) {
 			string[] casti = cesta.Split('/');
 			var l = Objekty(prikaz).Where(g => Sedi(g.transform, casti));
-			return prikaz ? l.LastOrDefault(g => g.activeInHierarchy) ?? l.LastOrDefault() : l.LastOrDefault();
+			return l.LastOrDefault(g => g.activeInHierarchy) ?? l.LastOrDefault();
 		}
 
 		internal static GameObject Kopiruj(Object original, Transform rodic, bool svetove) {
