@@ -43,7 +43,7 @@ public class well_done_skript : MonoBehaviour {
 	TextMeshProUGUI ulohy_txt1,ulohy_txt2,ulohy_txt3,ulohy2_txt,  napis_txt, score_txt,time_txt, gems_txt, no_bike_txt;
 
 	Transform vlajka;
-	string akt,akt2="";
+	string akt,akt2="000";
 	int peniaze_na_zac;
 	TextMeshProUGUI peniaze_txt;
 	int cinknutie;
@@ -273,7 +273,8 @@ public class well_done_skript : MonoBehaviour {
 	void hviezdy_prid () {
 		money_prid ();
 		// Take akt2 before the merge call further down overwrites it. zapis_score already ran the
-		// merge before this delayed call, so akt2 holds the string as it was before this run.
+		// merge before this delayed call, so akt2 holds the string as it was before this run; in
+		// test_level no merge runs and it stays "000".
 		string akt_na_zac = akt2;
 
 
@@ -314,24 +315,25 @@ public class well_done_skript : MonoBehaviour {
 
 			float koeficient = 1;
 			float koeficient_casu = 0.3f;
-			int pocet_animacii = pocet_ziskanych_hviezd;
+			int pocet_animacii = 0;
 
 			// Each new star is offset by about 0.15 s, with a small shake as it lands.
 			if (hviezda1_ziskana) {
 				LeanTween.move (hviezda1, poloha_h1, 0.6f*koeficient).setOnComplete(() => {
 					_menu.zemetrasenie (0.4f, 0.2f);
 					pocet_animacii++;
+					if (pocet_animacii == pocet_ziskanych_hviezd) { zapni_pocitanie (); }
 				});
 				LeanTween.rotateAroundLocal (hviezda1, Vector3.forward, 720, 1f*koeficient);
 				LeanTween.scale (hviezda1, Vector3.one*vacsikoeficient, 0.9f*koeficient);
 			}
 			if (hviezda2_ziskana ) {
-				LeanTween.move (hviezda2, poloha_h2, 0.6f*koeficient).setDelay(len*koeficient_casu).setOnComplete(()=>{_menu.zemetrasenie (0.4f, 0.2f);	pocet_animacii++;});
+				LeanTween.move (hviezda2, poloha_h2, 0.6f*koeficient).setDelay(len*koeficient_casu).setOnComplete(()=>{_menu.zemetrasenie (0.4f, 0.2f);	pocet_animacii++;	if (pocet_animacii == pocet_ziskanych_hviezd) { zapni_pocitanie (); }});
 				LeanTween.rotateAroundLocal(hviezda2, Vector3.forward , 720, 1f*koeficient).setDelay (len*koeficient_casu);
 				LeanTween.scale (hviezda2, Vector3.one*vacsikoeficient, 0.9f*koeficient).setDelay (len*koeficient_casu);
 			}
 			if (hviezda3_ziskana ) {
-				LeanTween.move(hviezda3,poloha_h3,0.6f).setDelay(len*2*koeficient_casu).setOnComplete(()=>{_menu.zemetrasenie (0.4f, 0.2f);	pocet_animacii++;});
+				LeanTween.move(hviezda3,poloha_h3,0.6f).setDelay(len*2*koeficient_casu).setOnComplete(()=>{_menu.zemetrasenie (0.4f, 0.2f);	pocet_animacii++;	if (pocet_animacii == pocet_ziskanych_hviezd) { zapni_pocitanie (); }});
 				LeanTween.rotateAroundLocal(hviezda3, Vector3.forward, 720,1f*koeficient).setDelay(len*2*koeficient_casu);
 				LeanTween.scale (hviezda3, Vector3.one*vacsikoeficient, 0.9f*koeficient).setDelay(len*2*koeficient_casu);
 			}
@@ -486,8 +488,8 @@ public class well_done_skript : MonoBehaviour {
 			}
 		}
 
-		// Quest counters grow on every win, even in test_level. A flip count of 2 or more already
-		// counts toward the triple flip quest.
+		// Quest counters grow on every win, even in test_level. A flip count of 3 or more counts
+		// toward the triple flip quest.
 		_menu.quest_pocet_wins ++;
 		_menu.quest_pocet_flipov += flip_controller_skript.pocet_flipov;
 
@@ -495,7 +497,7 @@ public class well_done_skript : MonoBehaviour {
 			_menu.quest_pocet_awesome_flipov++;
 		}
 
-		if (flip_controller_skript.pocet_flipov >= 2) {
+		if (flip_controller_skript.pocet_flipov >= 3) {
 			_menu.quest_pocet_triple_flipov++;
 		}
 
@@ -808,7 +810,7 @@ public class well_done_skript : MonoBehaviour {
 		if (levelka_x == 3 && podlevelka == 2) {
 			zisti_ulohy12 ();
 			ulohy_txt3.text = "land on the yellow platform";
-			if (flip_controller_skript.pocet_rozbiti == 0 && akt.Substring (2, 1)=="0") {
+			if (predmet_dotknuty_skript.doslo_ku_dotyku == 1 && akt.Substring (2, 1)=="0") {
 				hviezda3_ziskana = true;
 			}
 		}

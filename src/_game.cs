@@ -60,6 +60,7 @@ public class _game : MonoBehaviour {
 	RectTransform pocet_triple_podbar;
 
 	GameObject quest_btn;
+	float quest_btn_y;
 	GameObject double_btn;
 	GameObject boost_btn;
 	GameObject boost_btn_text;
@@ -161,6 +162,7 @@ public class _game : MonoBehaviour {
 		pocet_triple_podbar=GameObject.Find("Canvas/quest_menu/pocet_triple_bar/podbar").GetComponent<RectTransform>();
 
 		quest_btn=GameObject.Find("Canvas/quest_btn");
+		quest_btn_y=quest_btn.transform.position.y;
 
 		if(_menu.levelka==ukazanie_quest_btn){
 			funny_tween ft = quest_btn.AddComponent<funny_tween>();
@@ -210,10 +212,11 @@ public class _game : MonoBehaviour {
 
 	void FixedUpdate(){
 		if(well_done_vybehlo==false && failed_vybehlo==false){
-			// Game time is level time divided by the current time scale, so at the default 1.8 a
-			// timeSinceLevelLoad of 18 gives 10. It freezes once either end screen is up, keeping
+			// Game time counts real seconds: each fixed step adds its length divided by the time
+			// scale in force, so at the default 1.8 a level time of 18 gives 10 and slow motion does
+			// not rescale the time already played. It freezes once either end screen is up, keeping
 			// the final time.
-			cas_hry = Time.timeSinceLevelLoad/Time.timeScale;
+			cas_hry += Time.fixedDeltaTime/Time.timeScale;
 		}
 
 	}
@@ -331,8 +334,10 @@ public class _game : MonoBehaviour {
 
 		LeanTween.delayedCall(0.1f,()=>{
 			// Pausing is delayed by 0.1 s so the menu tweens above can run before Time.timeScale
-			// drops to 0.
-			zastav_hru();
+			// drops to 0; a menu closed by then is not paused.
+			if(options_menu_prislo){
+				zastav_hru();
+			}
 		});
 
 
@@ -674,10 +679,11 @@ public class _game : MonoBehaviour {
 			||(progress_pocet_triple==1 && PlayerPrefs.HasKey("quest_pocet_triple_flipov_vyber")==false)){
 			get_reward_btn.SetActive(true);
 
-			// A new funny_tween is added on every call while a reward is pending, so repeated
-			// calls stack components on quest_btn.
-			funny_tween ft = quest_btn.AddComponent<funny_tween>();
-			ft.typ_animacie=5;
+			// The pulse is added once while a reward is pending.
+			if(quest_btn.GetComponent<funny_tween>()==null){
+				funny_tween ft = quest_btn.AddComponent<funny_tween>();
+				ft.typ_animacie=5;
+			}
 		}
 
 
@@ -702,14 +708,15 @@ public class _game : MonoBehaviour {
 
 
 
-		// The quest button stays hidden while any quest is open unless the player is past the
-		// double-button level, and it is always hidden once all four quests are claimed.
+		// The quest button shows while any quest is open from its own level on, back at its height
+		// after a claim, and it is always hidden once all four quests are claimed.
 		if(			PlayerPrefs.HasKey("quest_pocet_flipov_vyber")==false
 			||PlayerPrefs.HasKey("quest_pocet_wins_vyber")==false
 			||PlayerPrefs.HasKey("quest_pocet_awesome_flipov_vyber")==false
 			||PlayerPrefs.HasKey("quest_pocet_triple_flipov_vyber")==false){
-			if(_menu.levelka>ukazanie_double_btn){
+			if(_menu.levelka>=ukazanie_quest_btn){
 				quest_btn.SetActive(true);
+				LeanTween.moveY(quest_btn,quest_btn_y,0.5f).setDelay(0.5f);
 				LeanTween.moveX(quest_btn.GetComponent<RectTransform>(),73,0.5f).setDelay(0.5f);
 			}else{
 				quest_btn.SetActive(false);

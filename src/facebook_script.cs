@@ -19,16 +19,16 @@ public class facebook_script : MonoBehaviour {
 
     /// <summary>
     /// Walks the whole installed package list through JNI on every call, so it only works on
-    /// Android and costs one Java call per package.
+    /// Android and costs one Java call per package; each Java object is released when done.
     /// </summary>
     private bool checkPackageAppIsPresent(string package) {
-        AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
-        AndroidJavaObject appList = packageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
+        using AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        using AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
+        using AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
+        using AndroidJavaObject appList = packageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
         int size = appList.Call<int>("size");
         for (int i = 0; i < size; i++) {
-            AndroidJavaObject appInfo = appList.Call<AndroidJavaObject>("get", i);
+            using AndroidJavaObject appInfo = appList.Call<AndroidJavaObject>("get", i);
             string packageNew = appInfo.Get<string>("packageName");
             // Ordinal-style exact match; any difference in case or a suffix counts as absent.
             if (packageNew.CompareTo(package) == 0) {

@@ -114,7 +114,7 @@ public class flip_controller_skript : MonoBehaviour {
         if (!typ_nastaveny) {
             if (_menu.hra_ulozena || PlayerPrefs.HasKey("levelka")) {
                 nastav_typ();
-                if (vytvor_panka_skript.smer_dolava) { facing_right = false; nastav_novy_facing(); }
+                if (vytvor_panka_skript.smer_dolava) { facing_right = false; koef_smer_dolava = -1f; nastav_novy_facing(); }
                 vlajka = GameObject.Find("prvky/vlajka").transform;
                 vzd_y_vlajka_na_zac = Mathf.Abs(front_foot.position.y - vlajka.position.y);
                 float a = 1f / 12f;

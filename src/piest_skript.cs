@@ -28,8 +28,8 @@ public class piest_skript : MonoBehaviour
         {
             casovac = cas_akcia1;
         }
-        // With no start delay, phase 0 is skipped, and so is opacna_faza_na_zaciatku.
-        if(cas_start == 0)
+        // With no start delay phase 0 is skipped, unless opacna_faza_na_zaciatku needs it.
+        if(cas_start == 0 && !opacna_faza_na_zaciatku)
         {
             faza = 1;
         }

@@ -70,6 +70,11 @@ public class LevelTests {
 		Assert.Equal(6, Flip.poloha);
 		Assert.True(_game.failed_vybehlo);
 		Assert.Equal("TOO FAR!", Text("Canvas/failed/napis_txt"));
+		// 1-5 faces left: a quick upright jump leans forward, to the left
+		Levelka(5);
+		P("mouse 640 360\ndown\nwait 0.2\nup\nwait 0.3");
+		Assert.True(vytvor_panka_skript.smer_dolava);
+		Assert.True(K<Rigidbody>(H + "/torso").velocity.x < 0);
 	}
 
 	[Fact]
@@ -160,5 +165,11 @@ public class LevelTests {
 		Assert.Equal(_menu.start_zivoty, _menu.zivoty);
 		Assert.Equal(30, _menu.peniaze);
 		Assert.Equal("<sprite=5>30<sprite=0>", Text("Canvas/peniaze_txt"));
+		// a win in the test scene, where no star string is saved, still brings the buttons
+		Levelka(2);
+		Player.scena = "test_level";
+		Flip_na_vlajku(21, 4, "prvky/plosina02");
+		Assert.Empty(Player.chyby);
+		Assert.Equal(Vector3.one, G("Canvas/well_done/buttons").transform.localScale);
 	}
 }

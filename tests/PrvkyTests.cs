@@ -12,10 +12,12 @@ public class PrvkyTests {
 	[Fact]
 	public void Piest_striedavo_nastavuje_ciel_klbu() {
 		Nova();
-		P("new piest ConfigurableJoint piest_skript\nwait 0.1");
+		P("new piest ConfigurableJoint piest_skript\nnew opacny ConfigurableJoint piest_skript\nset opacny piest_skript.opacna_faza_na_zaciatku true\nwait 0.1");
 		Assert.Equal(5, K<ConfigurableJoint>("piest").targetPosition.y);
+		Assert.Equal(0, K<ConfigurableJoint>("opacny").targetPosition.y);
 		P("wait 2");
 		Assert.Equal(-5, K<ConfigurableJoint>("piest").targetPosition.y);
+		Assert.Equal(-5, K<ConfigurableJoint>("opacny").targetPosition.y);
 		P("wait 1");
 		Assert.Equal(5, K<ConfigurableJoint>("piest").targetPosition.y);
 	}

@@ -123,7 +123,7 @@ namespace UnityEngine {
 	}
 
 	/// <summary>The Android device: answers the package-list calls from Player.android_balicky.</summary>
-	public class AndroidJavaObject {
+	public class AndroidJavaObject : System.IDisposable {
 		internal object hodnota;
 		internal AndroidJavaObject(object h) { hodnota = h; }
 		public T Call<T>(string metoda, params object[] args) {
@@ -137,6 +137,8 @@ namespace UnityEngine {
 			return (T)v;
 		}
 		public T Get<T>(string pole) { return (T)(object)(pole == "packageName" ? hodnota as string : null); }
+		/// <summary>Nothing is held on the Java side here.</summary>
+		public void Dispose() { }
 	}
 	public class AndroidJavaClass : AndroidJavaObject {
 		public AndroidJavaClass(string meno) : base(meno) { }
