@@ -1,12 +1,11 @@
-using System;
 using TMPro;
 using UnityEngine;
 
 public class vytah_skript : MonoBehaviour {
 	public float poloha1 = 5;
 	public float poloha2 = -5;
-	public Int32 faza;
-	Int32 faza_zaloha;
+	public int faza;
+	int faza_zaloha;
 	ConfigurableJoint joint;
 	bool buchnutie_dorazu_mozne;
 

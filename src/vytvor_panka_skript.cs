@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using System.Collections.Generic;
 using TMPro;
 
@@ -25,7 +24,7 @@ public class vytvor_panka_skript : MonoBehaviour {
 	}
 
 	public void vytvor(){
-		Int32 p = _menu.podlevelka (_menu.hrana_levelka);
+		int p = _menu.podlevelka (_menu.hrana_levelka);
         if (nutena_podlevelka != 0)
         {
             print("<color=green>NUTENA PODLEVELKA!!!  " + nutena_podlevelka + "</color>");
