@@ -118,9 +118,9 @@ public class well_done_skript : MonoBehaviour {
 		hviezda_pozadie2 = transform.Find ("tit/hviezdy/pozadie02").GetComponent<RectTransform> ();
 		hviezda_pozadie3 = transform.Find ("tit/hviezdy/pozadie03").GetComponent<RectTransform> ();
 
-		poloha_h1 = (Vector3)hviezda1.anchoredPosition;
-		poloha_h2 = (Vector3)hviezda2.anchoredPosition;
-		poloha_h3 = (Vector3)hviezda3.anchoredPosition;
+		poloha_h1 = hviezda1.anchoredPosition;
+		poloha_h2 = hviezda2.anchoredPosition;
+		poloha_h3 = hviezda3.anchoredPosition;
 
 		// Stars start above the screen at eight times their size and fly down into their saved
 		// positions when earned.
@@ -235,7 +235,7 @@ public class well_done_skript : MonoBehaviour {
 				LeanTween.scale(money2_txt.gameObject, Vector3.one * 1.3f, 0.2f).setLoopPingPong().setRepeat(2).setDelay(0.1f);
 				LeanTween.scale(money3_txt.gameObject, Vector3.one * 1.3f, 0.2f).setLoopPingPong().setRepeat(2).setDelay(0.2f);	
 
-				LeanTween.value (gameObject, (float)peniaze_na_zac, (float)_menu.peniaze, 1.5f).setOnUpdate ((float val) => {
+				LeanTween.value (gameObject, peniaze_na_zac, _menu.peniaze, 1.5f).setOnUpdate ((float val) => {
 					peniaze_txt.text = "<sprite=5>" + (int)val + "<sprite=0>";
 				});
 
@@ -463,7 +463,7 @@ public class well_done_skript : MonoBehaviour {
 		if (_menu.hrana_levelka != _menu.levelka) {
 			if (SceneManager.GetActiveScene ().name != "test_level") {
 				if (_menu.pole_score [_menu.hrana_levelka - 1] != 0) {
-					if (r > (int)_menu.pole_score [_menu.hrana_levelka - 1]) {
+					if (r > _menu.pole_score [_menu.hrana_levelka - 1]) {
 						_menu.pole_score [_menu.hrana_levelka - 1] = r;
 						napis_new_record = true;
 					}

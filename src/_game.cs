@@ -624,7 +624,7 @@ public class _game : MonoBehaviour {
 			progress_pocet_flipov=1;
 		}
 
-		Vector2 vec = new Vector2(((RectTransform)pocet_flipov_podbar.parent).GetComponent<RectTransform>().sizeDelta.x * progress_pocet_flipov, ((RectTransform)pocet_flipov_podbar.parent).GetComponent<RectTransform>().sizeDelta.y);
+		Vector2 vec = new Vector2(pocet_flipov_podbar.parent.GetComponent<RectTransform>().sizeDelta.x * progress_pocet_flipov, pocet_flipov_podbar.parent.GetComponent<RectTransform>().sizeDelta.y);
 
 		LeanTween.size(pocet_flipov_podbar,vec,0);
 
@@ -633,7 +633,7 @@ public class _game : MonoBehaviour {
 			progress_pocet_win=1;
 		}
 
-		vec = new Vector2(((RectTransform)pocet_win_podbar.parent).GetComponent<RectTransform>().sizeDelta.x * progress_pocet_win, ((RectTransform)pocet_win_podbar.parent).GetComponent<RectTransform>().sizeDelta.y);
+		vec = new Vector2(pocet_win_podbar.parent.GetComponent<RectTransform>().sizeDelta.x * progress_pocet_win, pocet_win_podbar.parent.GetComponent<RectTransform>().sizeDelta.y);
 		LeanTween.size(pocet_win_podbar,vec,0);
 
 
@@ -642,7 +642,7 @@ public class _game : MonoBehaviour {
 			progress_pocet_awesome=1;
 		}
 
-		vec = new Vector2(((RectTransform)pocet_awesome_podbar.parent).GetComponent<RectTransform>().sizeDelta.x * progress_pocet_awesome, ((RectTransform)pocet_awesome_podbar.parent).GetComponent<RectTransform>().sizeDelta.y);
+		vec = new Vector2(pocet_awesome_podbar.parent.GetComponent<RectTransform>().sizeDelta.x * progress_pocet_awesome, pocet_awesome_podbar.parent.GetComponent<RectTransform>().sizeDelta.y);
 		LeanTween.size(pocet_awesome_podbar,vec,0);
 
 
@@ -652,7 +652,7 @@ public class _game : MonoBehaviour {
 			progress_pocet_triple=1;
 		}
 
-		vec = new Vector2(((RectTransform)pocet_triple_podbar.parent).GetComponent<RectTransform>().sizeDelta.x * progress_pocet_triple, ((RectTransform)pocet_triple_podbar.parent).GetComponent<RectTransform>().sizeDelta.y);
+		vec = new Vector2(pocet_triple_podbar.parent.GetComponent<RectTransform>().sizeDelta.x * progress_pocet_triple, pocet_triple_podbar.parent.GetComponent<RectTransform>().sizeDelta.y);
 		LeanTween.size(pocet_triple_podbar,vec,0);
 
 
