@@ -526,8 +526,7 @@ public class well_done_skript : MonoBehaviour {
 	/// </summary>
 	void vypocitaj_ulozny_string_hviezd () {
 
-		string akt3 = _menu.pole_hviezdy[_menu.hrana_levelka-1]; 
-		akt2 = akt3;
+		akt2 = _menu.pole_hviezdy[_menu.hrana_levelka-1];
 		string str="";
 
 		if ((hviezda1_ziskana && akt2.Substring (0, 1) == "0") || (akt2.Substring (0, 1) == "1")) {
@@ -661,8 +660,7 @@ public class well_done_skript : MonoBehaviour {
 	/// level.
 	/// </summary>
 	int mpb (int percento) {
-		int j = (int)flip_controller_skript.max_body_za_flip (percento);
-		return j;
+		return (int)flip_controller_skript.max_body_za_flip (percento);
 
 	}
 	/// <summary>
@@ -689,8 +687,7 @@ public class well_done_skript : MonoBehaviour {
 
 
 	int body () {
-		int r = (int)flip_controller_skript.body_za_flip;
-		return r;
+		return (int)flip_controller_skript.body_za_flip;
 	}
 
 

@@ -560,8 +560,7 @@ public class _game : MonoBehaviour {
 	public static int increasing_costs(){
 		// Price grows with the stage of the highest unlocked level: stage 0 costs 20, stage 2
 		// costs 60. Quest rewards are a quarter of this and boost packs double it.
-		int nove_cost = ((int)(20 + _menu.stage(_menu.levelka)*20));
-		return nove_cost;
+		return 20 + _menu.stage(_menu.levelka)*20;
 
 	}
 

@@ -117,10 +117,9 @@ public class flip_controller_skript : MonoBehaviour {
                 if (vytvor_panka_skript.smer_dolava) { facing_right = false; koef_smer_dolava = -1f; nastav_novy_facing(); }
                 vlajka = GameObject.Find("prvky/vlajka").transform;
                 vzd_y_vlajka_na_zac = Mathf.Abs(front_foot.position.y - vlajka.position.y);
-                float a = 1f / 12f;
                 // Ideal flip duration is one twelfth of the starting vertical gap to the flag,
                 // e.g. a gap of 6 gives 0.5 s.
-                idealne_trvanie_flipu = a * vzd_y_vlajka_na_zac;
+                idealne_trvanie_flipu = 1f / 12f * vzd_y_vlajka_na_zac;
                 nastav_max_angular();
             }
         }
@@ -401,8 +400,7 @@ public class flip_controller_skript : MonoBehaviour {
         return a;
     }
     float vzd_vlajka_y() {
-        float c = Mathf.Abs(torso2.position.y - vlajka.position.y);
-        return c;
+        return Mathf.Abs(torso2.position.y - vlajka.position.y);
     }
     /// <summary>
     /// Euler z is 0 to 360; this maps it to -180 to 180 so signs tell the tilt direction.
