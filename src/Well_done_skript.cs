@@ -428,7 +428,7 @@ public class well_done_skript : MonoBehaviour {
 		if (flip_controller_skript.kvalita_flipu >= 80f) {
 			napis_txt.text = "awesome flip!!!";
 		}
-		if (_menu.hrana_levelka == 72) {
+		if (_menu.hrana_levelka == _menu.pocet_leveliek) {
 			napis_txt.text = "new levels coming soon";
 		}
 		// The title is translated after it is chosen, so any later text change must be followed by
@@ -503,9 +503,9 @@ public class well_done_skript : MonoBehaviour {
 
 
 		// Progress is capped at 72 levels.
-		if (_menu.levelka > 72) {
+		if (_menu.levelka > _menu.pocet_leveliek) {
 			print ("<color=red>max pocet leveliek prekroceny</color>");
-			_menu.levelka = 72;
+			_menu.levelka = _menu.pocet_leveliek;
 		}
 
 		// Saved only for a known level outside test_level.

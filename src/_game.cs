@@ -537,7 +537,7 @@ public class _game : MonoBehaviour {
 		}else{
 			_menu.hrana_levelka++;
 
-			if(_menu.hrana_levelka>72 ){
+			if(_menu.hrana_levelka>_menu.pocet_leveliek ){
 				_menu.hrana_levelka=1;
 			}
 
