@@ -170,7 +170,7 @@ public class well_done_skript : MonoBehaviour {
 		LeanTween.delayedCall (0.1f, () => {
 		});
 
-		int podlevelka = vytvor_panka_skript.ppp;
+		int podlevelka = vytvor_panka_skript.podlevelka;
 		int levelka_x = _moje.levelka_podla_sceny ();
 
 
@@ -350,14 +350,14 @@ public class well_done_skript : MonoBehaviour {
 			// its Animator to funny_tween to draw attention, chosen by sublevel.
 			if (akt2 == "111" && _moje.levelka_podla_sceny () >= 2) {
 
-				if (vytvor_panka_skript.ppp == 4) {
+				if (vytvor_panka_skript.podlevelka == 4) {
 
 					Animator anim = buttons.transform.Find ("nakup_btn").GetComponent<Animator> ();
 					anim.enabled = false;
 					funny_tween ft = buttons.transform.Find ("nakup_btn").gameObject.AddComponent<funny_tween> ();
 					ft.typ_animacie = 5;
 				}
-				if (vytvor_panka_skript.ppp == 2 || vytvor_panka_skript.ppp == 6) {
+				if (vytvor_panka_skript.podlevelka == 2 || vytvor_panka_skript.podlevelka == 6) {
 
 					Animator anim = buttons.transform.Find ("hero_btn").GetComponent<Animator> ();
 					anim.enabled = false;
@@ -703,7 +703,7 @@ public class well_done_skript : MonoBehaviour {
 		akt = _menu.pole_hviezdy [_menu.hrana_levelka - 1];
 		// Challenge 3 depends on the scene's level group and the sublevel (1 to 6). Each case sets
 		// the task text and grants the star only if its slot was still "0".
-		int podlevelka = vytvor_panka_skript.ppp;
+		int podlevelka = vytvor_panka_skript.podlevelka;
 		int levelka_x = _moje.levelka_podla_sceny ();
 
 

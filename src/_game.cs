@@ -114,7 +114,7 @@ public class _game : MonoBehaviour {
 
 
 
-		level_txt.text = " "+_moje.levelka_podla_sceny() + "-" + vytvor_panka_skript.ppp;
+		level_txt.text = " "+_moje.levelka_podla_sceny() + "-" + vytvor_panka_skript.podlevelka;
 
 		zakrytie=GameObject.Find("Canvas_zakrytie").transform.Find("zakrytie").GetComponent<RectTransform>();
 		zakrytie.gameObject.SetActive(true);

@@ -129,7 +129,7 @@ public class flip_controller_skript : MonoBehaviour {
             if (!tutorial && _menu.typ == 1) {
                 if (_menu.levelka <= 6) {
                     if (_moje.levelka_podla_sceny() == 1) {
-                        if (vytvor_panka_skript.ppp == 1) {
+                        if (vytvor_panka_skript.podlevelka == 1) {
                             if (_menu.pocet_boost_flip == 0 && _menu.pocet_boost_jump == 0) {
                                 if (!slow_motion_pre_tento_level) {
                                     tutorial = true;

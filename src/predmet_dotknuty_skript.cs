@@ -14,7 +14,7 @@ public class predmet_dotknuty_skript : MonoBehaviour {
 	
 	void Start () 
 	{
-		podlevelka=vytvor_panka_skript.ppp;
+		podlevelka=vytvor_panka_skript.podlevelka;
 		// IndexOf is a substring match: "12" applies to sub-levels 1, 2 and 12.
 		if(plati_pre_podlevelku.IndexOf(podlevelka.ToString())==-1)
 		{

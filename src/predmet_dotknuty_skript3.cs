@@ -12,7 +12,7 @@ public class predmet_dotknuty_skript3 : MonoBehaviour {
 	
 	void Start () 
 	{
-		podlevelka=vytvor_panka_skript.ppp;
+		podlevelka=vytvor_panka_skript.podlevelka;
 		
 		if(plati_pre_podlevelku.IndexOf(podlevelka.ToString())==-1)
 		{

@@ -14,7 +14,7 @@ public class predmet_podla_levelky : MonoBehaviour {
 	// Use this for initialization
 	void Start()
 	{
-		podlevelka=vytvor_panka_skript.ppp;
+		podlevelka=vytvor_panka_skript.podlevelka;
 		
 		if(znic_objekt && plati_pre_podlevelku.IndexOf(podlevelka.ToString())>-1)
 		{

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using TMPro;
 
 public class vytvor_panka_skript : MonoBehaviour {
-	public static int ppp;
+	public static int podlevelka;
 	public static bool smer_dolava = true;
 	Transform obrys_panka;
 	Transform prvky;
@@ -14,7 +14,7 @@ public class vytvor_panka_skript : MonoBehaviour {
     public int nutena_podlevelka;
 
 	/// <summary>
-	/// Order matters: vytvor sets obrys_panka and ppp, which zisti_borderciatka reads.
+	/// Order matters: vytvor sets obrys_panka and podlevelka, which zisti_borderciatka reads.
 	/// </summary>
 	void Awake(){
 		prvky = GameObject.Find ("prvky").transform;
@@ -34,7 +34,7 @@ public class vytvor_panka_skript : MonoBehaviour {
 		if (p == 0|| p == 7) {
 			p = 1;
 		}
-		ppp = p;
+		podlevelka = p;
 		// The outline name is built from p, so p 3 looks up panko_obrys03.
 		obrys_panka = GameObject.Find ("panko_obrys0" + p.ToString()).transform;
 		//preniesie odrazac z entenyho panka
@@ -86,7 +86,7 @@ public class vytvor_panka_skript : MonoBehaviour {
 			if (o.name.IndexOf ("vlajka") > -1) {
 				zoznam_border_a_vlajok.Add (o);
 				//ak je vlajka pre levelku
-				if (o.Find ("text").GetComponent<TextMeshPro> ().text == ppp.ToString ()) {
+				if (o.Find ("text").GetComponent<TextMeshPro> ().text == podlevelka.ToString ()) {
 					nearest_right_vlajka = o;
 				}
 				o.Find ("text").gameObject.SetActive (false);

@@ -13,7 +13,7 @@ public class LevelTests {
 	[Fact]
 	public void Start_levelky_postavi_panka_na_obrys_podlevelky() {
 		Levelka(3);
-		Assert.Equal(3, vytvor_panka_skript.ppp);
+		Assert.Equal(3, vytvor_panka_skript.podlevelka);
 		Assert.False(vytvor_panka_skript.smer_dolava);
 		Assert.Equal(24.5f, G(H).transform.position.x, 3);
 		Assert.Equal(32, G("prvky/vlajka").transform.position.x);

@@ -52,7 +52,7 @@ public class MenuTests {
 		Flip_na_vlajku();
 		P("key Space\nwait 0.2");
 		Assert.Equal(2, _menu.hrana_levelka);
-		Assert.Equal(2, vytvor_panka_skript.ppp);
+		Assert.Equal(2, vytvor_panka_skript.podlevelka);
 		Assert.Equal("level1", Scena);
 		P("static _menu.hrana_levelka 6\nsend kamera continue_btn_click\nwait 0.7");
 		Assert.Equal(7, _menu.hrana_levelka);
@@ -98,7 +98,7 @@ public class MenuTests {
 		Assert.Equal(2, _menu.levelka);
 		Assert.Equal(2, _menu.hrana_levelka);
 		Assert.Equal(2, PlayerPrefs.GetInt("levelka"));
-		Assert.Equal(2, vytvor_panka_skript.ppp);
+		Assert.Equal(2, vytvor_panka_skript.podlevelka);
 	}
 
 	[Fact]

@@ -213,7 +213,7 @@ public class PrvkyTests {
 	[Fact]
 	public void Predmety_pocitaju_dotyk_a_ciel_len_na_svojej_podlevelke() {
 		Nova();
-		P("static vytvor_panka_skript.ppp 2\nnew ruka BoxCollider\nset ruka tag koncatina\nnew ciel BoxCollider ciel_skript\nnew jablko BoxCollider HingeJoint predmet_dotknuty_skript\nset jablko predmet_dotknuty_skript.plati_pre_podlevelku 12\nnew iny BoxCollider predmet_dotknuty_skript\nset iny predmet_dotknuty_skript.plati_pre_podlevelku 3\nnew iny2 BoxCollider predmet_dotknuty_skript2\nset iny2 predmet_dotknuty_skript2.plati_pre_podlevelku 4\nset iny2 predmet_dotknuty_skript2.znic_ak_nepatri false"
+		P("static vytvor_panka_skript.podlevelka 2\nnew ruka BoxCollider\nset ruka tag koncatina\nnew ciel BoxCollider ciel_skript\nnew jablko BoxCollider HingeJoint predmet_dotknuty_skript\nset jablko predmet_dotknuty_skript.plati_pre_podlevelku 12\nnew iny BoxCollider predmet_dotknuty_skript\nset iny predmet_dotknuty_skript.plati_pre_podlevelku 3\nnew iny2 BoxCollider predmet_dotknuty_skript2\nset iny2 predmet_dotknuty_skript2.plati_pre_podlevelku 4\nset iny2 predmet_dotknuty_skript2.znic_ak_nepatri false"
 			+ "\nnew kos BoxCollider predmet_dotknuty_skript2\nset kos predmet_dotknuty_skript2.plati_pre_podlevelku 2\nset kos BoxCollider.isTrigger true\nnew plot BoxCollider predmet_dotknuty_skript3\nset plot predmet_dotknuty_skript3.plati_pre_podlevelku 2\nset plot BoxCollider.isTrigger true\nwait 0.1");
 		Assert.Null(GameObject.Find("iny"));
 		Assert.Null(K<predmet_dotknuty_skript2>("iny2"));
@@ -230,7 +230,7 @@ public class PrvkyTests {
 	[Fact]
 	public void Predmet_podla_levelky_znici_objekt_alebo_kolider() {
 		Nova();
-		P("static vytvor_panka_skript.ppp 5\nnew a BoxCollider predmet_podla_levelky\nset a predmet_podla_levelky.znic_objekt true\nset a predmet_podla_levelky.plati_pre_podlevelku 56\nnew b BoxCollider predmet_podla_levelky\nset b predmet_podla_levelky.znic_collider true\nset b predmet_podla_levelky.plati_pre_podlevelku 5"
+		P("static vytvor_panka_skript.podlevelka 5\nnew a BoxCollider predmet_podla_levelky\nset a predmet_podla_levelky.znic_objekt true\nset a predmet_podla_levelky.plati_pre_podlevelku 56\nnew b BoxCollider predmet_podla_levelky\nset b predmet_podla_levelky.znic_collider true\nset b predmet_podla_levelky.plati_pre_podlevelku 5"
 			+ "\nnew c BoxCollider predmet_podla_levelky\nset c predmet_podla_levelky.znic_objekt true\nset c predmet_podla_levelky.plati_pre_podlevelku 1\nwait 0.1");
 		Assert.Null(GameObject.Find("a"));
 		Assert.NotNull(GameObject.Find("c"));
