@@ -659,7 +659,7 @@ public class well_done_skript : MonoBehaviour {
 	/// Point target for a percentage of the maximum that flip_controller_skript gives for this
 	/// level.
 	/// </summary>
-	int mpb (int percento) {
+	int body_za_percento (int percento) {
 		return (int)flip_controller_skript.max_body_za_flip (percento);
 
 	}
@@ -667,8 +667,8 @@ public class well_done_skript : MonoBehaviour {
 	/// For Hebrew and Arabic the digits are reversed so they read correctly in right-to-left text.
 	/// For example, "150" becomes "051".
 	/// </summary>
-	string mpb_string (int percento) {
-		string str = mpb (percento).ToString ();
+	string body_za_percento_string (int percento) {
+		string str = body_za_percento (percento).ToString ();
 				if (jazyky_skript.jazyk ==jazyky.hebrew || jazyky_skript.jazyk==jazyky.arabic) {
 			str = reverse (str);
 				}
@@ -710,7 +710,7 @@ public class well_done_skript : MonoBehaviour {
 		if (levelka_x == 1 && podlevelka == 1) {
 			zisti_ulohy12 ();
 			ulohy_txt3.text = "land on the bus";
-			if (body () >= mpb (5) && akt.Substring (2, 1)=="0") {
+			if (body () >= body_za_percento (5) && akt.Substring (2, 1)=="0") {
 				hviezda3_ziskana = true;
 			}
 		}
@@ -1281,7 +1281,7 @@ public class well_done_skript : MonoBehaviour {
 
 
 
-		int levelkax = _moje.levelka_podla_sceny ();
+		int levelka_x = _moje.levelka_podla_sceny ();
 
 
 		ulohy_txt1.text = "100 points";
@@ -1291,38 +1291,38 @@ public class well_done_skript : MonoBehaviour {
 		ulohy_txt1.GetComponent<jazyky_skript>().preloz2();
 		ulohy_txt2.GetComponent<jazyky_skript>().preloz2();
 
-		if (levelkax == 1) {
-			ulohy_txt1.text = ulohy_txt1.text.Replace ("100", mpb_string(50));
-			ulohy_txt2.text = ulohy_txt2.text.Replace ("100", mpb_string(70));
+		if (levelka_x == 1) {
+			ulohy_txt1.text = ulohy_txt1.text.Replace ("100", body_za_percento_string(50));
+			ulohy_txt2.text = ulohy_txt2.text.Replace ("100", body_za_percento_string(70));
 
-			if (body () >= mpb (50) && akt.Substring (0,1)=="0") {
+			if (body () >= body_za_percento (50) && akt.Substring (0,1)=="0") {
 			hviezda1_ziskana = true;
 			}
-			if (body () >= mpb (70) && akt.Substring (1,1)=="0") {
+			if (body () >= body_za_percento (70) && akt.Substring (1,1)=="0") {
 			hviezda2_ziskana = true;
 			}
 		}
 
-		if (levelkax >= 2 && levelkax <= 7) {
-			ulohy_txt1.text = ulohy_txt1.text.Replace ("100", mpb_string(60));
-			ulohy_txt2.text = ulohy_txt2.text.Replace ("100", mpb_string(80));
+		if (levelka_x >= 2 && levelka_x <= 7) {
+			ulohy_txt1.text = ulohy_txt1.text.Replace ("100", body_za_percento_string(60));
+			ulohy_txt2.text = ulohy_txt2.text.Replace ("100", body_za_percento_string(80));
 
-			if (body () >= mpb (60)&& akt.Substring (0,1)=="0") {
+			if (body () >= body_za_percento (60)&& akt.Substring (0,1)=="0") {
 				hviezda1_ziskana = true;
 			}
-			if (body () >= mpb (80)&& akt.Substring (1,1)=="0") {
+			if (body () >= body_za_percento (80)&& akt.Substring (1,1)=="0") {
 				hviezda2_ziskana = true;
 			}
 		}
 
-		if (levelkax >= 8) {
-			ulohy_txt1.text = ulohy_txt1.text.Replace ("100", mpb_string(70));
-			ulohy_txt2.text = ulohy_txt2.text.Replace ("100", mpb_string(85));
+		if (levelka_x >= 8) {
+			ulohy_txt1.text = ulohy_txt1.text.Replace ("100", body_za_percento_string(70));
+			ulohy_txt2.text = ulohy_txt2.text.Replace ("100", body_za_percento_string(85));
 
-			if (body () >= mpb (70)&& akt.Substring (0,1)=="0") {
+			if (body () >= body_za_percento (70)&& akt.Substring (0,1)=="0") {
 				hviezda1_ziskana = true;
 			}
-			if (body () >= mpb (85)&& akt.Substring (1,1)=="0") {
+			if (body () >= body_za_percento (85)&& akt.Substring (1,1)=="0") {
 				hviezda2_ziskana = true;
 			}
 		}
