@@ -1085,9 +1085,8 @@ public class _game : MonoBehaviour {
 		ps.zahraj("melodia3");
 	}
 	
-	private bool parna_levelka(){
+	private bool neparna_levelka(){
 		bool uvazujem=true;
-		// The name does not match the result: the method returns true for odd level numbers.
 		if(_moje.levelka_podla_sceny()%2==1){
 			uvazujem=true;
 		}else{
