@@ -196,17 +196,17 @@ public class flip_controller_skript : MonoBehaviour {
         }
     }
     void cekuj_buchnutie() {
-        foreach (GameObject koncina in pole_flip) {
+        foreach (GameObject koncatina in pole_flip) {
             // Feet and lower legs may touch the ground; any other limb touching outside the start
             // and landed states knocks the character out.
-            if (!koncina.name.Contains("foot") && !koncina.name.Contains("leg_lower")) {
-                if (koncina.GetComponent<dotyk_koncatina>() != null) {
-                    if (koncina.GetComponent<dotyk_koncatina>().dotyk) {
+            if (!koncatina.name.Contains("foot") && !koncatina.name.Contains("leg_lower")) {
+                if (koncatina.GetComponent<dotyk_koncatina>() != null) {
+                    if (koncatina.GetComponent<dotyk_koncatina>().dotyk) {
                         if (poloha != 6 && poloha != 1) {
                             // A hit sound plays only if no hit sound is playing and the limb moves
                             // faster than 0.5.
                             if (!ps.is_playing("telo_hit01") && !ps.is_playing("telo_hit02") && !ps.is_playing("telo_hit03") && !ps.is_playing("telo_hit04")) {
-                                if (koncina.GetComponent<Rigidbody>().velocity.magnitude > 0.5f) {
+                                if (koncatina.GetComponent<Rigidbody>().velocity.magnitude > 0.5f) {
                                     zahraj_telo_hit();
                                 }
                             }
@@ -230,14 +230,14 @@ public class flip_controller_skript : MonoBehaviour {
         front_foot.GetComponent<Collider>().material.staticFriction = 0;
         poloha = 0;
         rotacia = false; odpadnuty = true; nastav_drag(0.2f, 0);
-        foreach (GameObject koncina in pole_flip) {
-            if (koncina.name.IndexOf("torso") == -1) {
-                HingeJoint joint = koncina.GetComponent<HingeJoint>();
+        foreach (GameObject koncatina in pole_flip) {
+            if (koncatina.name.IndexOf("torso") == -1) {
+                HingeJoint joint = koncatina.GetComponent<HingeJoint>();
                 JointSpring spring = joint.spring;
                 spring.spring = 0;
                 spring.damper = 0;
                 joint.spring = spring;
-                HingeJointTarget hjt = koncina.GetComponent<HingeJointTarget>();
+                HingeJointTarget hjt = koncatina.GetComponent<HingeJointTarget>();
                 hjt.enabled = false;
             }
         }
