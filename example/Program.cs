@@ -1,5 +1,5 @@
 // The host's part: loads the first scene, then runs the commands of the files named as arguments,
-// or of standard input (shared/HOST.md lists them). Saved progress goes to GAME_PREFS, or
+// or of standard input (the README lists them). Saved progress goes to GAME_PREFS, or
 // example-prefs.txt in the current folder.
 using System;
 using System.IO;

@@ -5,7 +5,7 @@ using UnityEngine.Rendering;
 using Xunit;
 using static Hra;
 
-/// <summary>Jobs 9-16: level start, outfit, flip, knock-out, tutorial, boosts, HUD, win screen.</summary>
+/// <summary>Level start, outfit, flip, knock-out, tutorial, boosts, HUD, win screen.</summary>
 public class LevelTests {
 
 	const string H = "panko/ragdoll_panko";

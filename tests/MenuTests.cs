@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Hra;
 
-/// <summary>Jobs 17-30: the level's menus, next level, fail, skip, pause, quests, boost shop, ads, camera, editor, head.</summary>
+/// <summary>The level's menus, next level, fail, skip, pause, quests, boost shop, ads, camera, editor, head.</summary>
 public class MenuTests {
 
 	const string H = "panko/ragdoll_panko";

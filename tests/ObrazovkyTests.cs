@@ -9,7 +9,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Hra;
 
-/// <summary>Jobs 1-8: loading screen, menu, daily reward, shop, internet check, no-ads button, sound, Facebook.</summary>
+/// <summary>Loading screen, menu, daily reward, shop, internet check, no-ads button, sound, Facebook.</summary>
 public class ObrazovkyTests {
 
 	static string Scena { get { return SceneManager.GetActiveScene().name; } }

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Hra;
 
-/// <summary>The rules the jobs rest on: landing and score, flip counting, stars, costs, boosts, counters, translation.</summary>
+/// <summary>The rules the game rests on: landing and score, flip counting, stars, costs, boosts, counters, translation.</summary>
 public class PravidlaTests {
 
 	const string H = "panko/ragdoll_panko";

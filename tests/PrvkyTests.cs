@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Hra;
 
-/// <summary>Jobs 31-54: level props, vehicles and the walking hero, built with the example's commands.</summary>
+/// <summary>Level props, vehicles and the walking hero, built with the example's commands.</summary>
 public class PrvkyTests {
 
 	static string Zvuk(string cesta) { return "new " + cesta + " AudioSource\nset " + cesta + " AudioSource.clip new"; }

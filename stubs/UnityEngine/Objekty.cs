@@ -1,5 +1,5 @@
-// Stand-in for Unity (UnityEngine): objects, components, transforms and scripts, with the plain
-// behaviour shared/HOST.md describes. Not Unity; only the members that src/ calls.
+// Stand-in for Unity (UnityEngine): objects, components, transforms and scripts, with plain
+// behaviour. Not Unity; only the members that src/ calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for Unity's player (not Unity): the frame loop, messages by name, coroutines, scene and
-// prefab loading from command lists, Instantiate, and the command reader of shared/HOST.md.
+// prefab loading from command lists, Instantiate, and the reader of the README's commands.
 using System;
 using System.Collections;
 using System.Collections.Generic;
